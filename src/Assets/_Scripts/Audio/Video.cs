@@ -1,0 +1,12 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Video : MonoBehaviour {
+	
+	public void Start(){
+	}
+	
+	public void Main() {
+	}
+	
+}

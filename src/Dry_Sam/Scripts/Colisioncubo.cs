@@ -1,0 +1,48 @@
+using System;
+using UnityEngine;
+
+[System.Serializable]
+public class Colisioncubo : MonoBehaviour
+{
+	public GameObject cubo;
+	public bool losaPulsada;
+
+	public virtual void OnTriggerEnter(Collider collision)
+	{
+		if (((Component)collision).gameObject.tag == "bola")
+		{
+			Debug.Log("COLISIONA BOLA" + ((Component)collision).gameObject.tag);
+			var y = 0.25f;
+			var localScale = cubo.transform.localScale;
+			
+			localScale.y = y;
+			cubo.transform.localScale = localScale;
+			var position = cubo.transform.position;
+			
+			position.y = 0.125f;
+			cubo.transform.position = position;
+			losaPulsada = !losaPulsada;
+		}
+	}
+
+	public virtual void OnTriggerExit(Collider collision)
+	{
+		if (((Component)collision).gameObject.tag == "bola")
+		{
+			Debug.Log("SALE BOLA" + ((Component)collision).gameObject.tag);
+			var y = 0.5f;
+			var localScale = cubo.transform.localScale;
+			
+			localScale.y = y;
+			cubo.transform.localScale = localScale;
+			var position = cubo.transform.position;
+			
+			position.y = 0.25f;
+			cubo.transform.position = position;
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

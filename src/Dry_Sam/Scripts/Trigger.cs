@@ -1,0 +1,15 @@
+using System;
+using UnityEngine;
+
+[System.Serializable]
+public class Trigger : MonoBehaviour
+{
+	public virtual void OnTriggerStay(Collider c)
+	{
+		Debug.Log("D " + ((Component)c).tag);
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,169 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+[System.Serializable()]
+public class GUI_seleccionpieza : MonoBehaviour
+{
+	public Texture cursorImage = (Texture)null;
+
+	private bool cursorImagen = false;
+
+	public GameObject bola = (GameObject)null;
+
+	public Texture texturaOver = (Texture)null;
+
+	private Texture texturaNormal = (Texture)null;
+
+	public Texture texturaIconoEraser = (Texture)null;
+
+	public int numBoton = (int)0;
+
+	public bool pulsada = false;
+
+	public bool encimaBarra = false;
+
+	public CrearPiezas_Iphone scriptCrearPiezas = (CrearPiezas_Iphone)null;
+
+	public InputManager input = (InputManager)null;
+
+	private ConfigEscenario configEscenario = (ConfigEscenario)null;
+
+	public float dobleClickDelay = 0.4F;
+
+	public float primerClickTiempo = (float)0;
+
+
+	public virtual void Start()
+	{
+		texturaNormal = guiTexture.texture;
+		input = ((InputManager)scriptCrearPiezas.gameObject.GetComponent(typeof(InputManager)));
+		configEscenario = scriptCrearPiezas.scriptConfigEscenario;
+		if (numBoton == 3)
+		{
+			float pixelInsetYNueva = guiTexture.pixelInset.height + 10;
+			Rect pixelInsetAuxH = guiTexture.pixelInset;
+			pixelInsetAuxH.height = pixelInsetYNueva;
+			guiTexture.pixelInset = pixelInsetAuxH;
+			float pixelInsetXNueva = guiTexture.pixelInset.width + 10;
+			Rect pixelInsetAuxW = guiTexture.pixelInset;
+			pixelInsetAuxW.width = pixelInsetXNueva;
+			guiTexture.pixelInset = pixelInsetAuxW;
+		}
+		if (numBoton == 4)
+		{
+			float pixelInsetYNueva = guiTexture.pixelInset.height + 10;
+			Rect pixelInsetAuxH = guiTexture.pixelInset;
+			pixelInsetAuxH.height = pixelInsetYNueva;
+			guiTexture.pixelInset = pixelInsetAuxH;
+			float pixelInsetXNueva = guiTexture.pixelInset.width + 10;
+			Rect pixelInsetAuxW = guiTexture.pixelInset;
+			pixelInsetAuxW.width = pixelInsetXNueva;
+			guiTexture.pixelInset = pixelInsetAuxW;
+		}
+		if (numBoton == 5)
+		{
+			float pixelInsetYNueva = guiTexture.pixelInset.height + 20;
+			Rect pixelInsetAuxH = guiTexture.pixelInset;
+			pixelInsetAuxH.height = pixelInsetYNueva;
+			guiTexture.pixelInset = pixelInsetAuxH;
+			float pixelInsetXNueva = guiTexture.pixelInset.width + 10;
+			Rect pixelInsetAuxW = guiTexture.pixelInset;
+			pixelInsetAuxW.width = pixelInsetXNueva;
+			guiTexture.pixelInset = pixelInsetAuxW;
+		}
+		if (numBoton == 6)
+		{
+			float pixelInsetYNueva = guiTexture.pixelInset.height + 10;
+			Rect pixelInsetAuxH = guiTexture.pixelInset;
+			pixelInsetAuxH.height = pixelInsetYNueva;
+			guiTexture.pixelInset = pixelInsetAuxH;
+			float pixelInsetXNueva = guiTexture.pixelInset.width + 10;
+			Rect pixelInsetAuxW = guiTexture.pixelInset;
+			pixelInsetAuxW.width = pixelInsetXNueva;
+			guiTexture.pixelInset = pixelInsetAuxW;
+		}
+	}
+
+	public virtual void Update()
+	{
+		if (input.pulsado && input.inputPhase == InputPhase.Began && guiTexture.HitTest(input.posicionInicialTouch))
+		{
+			input.numeroTouchTocoGUI = input.numeroTouch;
+			CuandoPulsemosEnBoton();
+			if (pulsada && texturaOver != null)
+			{
+				guiTexture.texture = texturaOver;
+			}
+			scriptCrearPiezas.DebugEstadosClave(RuntimeServices.op_Addition("Pulsado ", numBoton));
+		}
+		if (!scriptCrearPiezas.valoresBotonesGUI[numBoton])
+		{
+			guiTexture.texture = texturaNormal;
+			if (numBoton == 2)
+			{
+				pulsada = false;
+			}
+		}
+	}
+
+	public virtual void CuandoPulsemosEnBoton()
+	{
+		scriptCrearPiezas.valoresBotonesGUI[2] = false;
+		if (numBoton == 2 && !scriptCrearPiezas.SeleccionadoCualquierBotonBarra(0))
+		{
+			scriptCrearPiezas.ResetearEstadoBotones();
+			pulsada = true;
+			scriptCrearPiezas.valoresBotonesGUI[numBoton] = true;
+		}
+		else
+		{
+			if (scriptCrearPiezas.creandoPieza && !scriptCrearPiezas.botonesOmitenCreandoPieza || scriptCrearPiezas.menuPosicionarScript != null && scriptCrearPiezas.menuPosicionarScript.modificacion)
+			{
+				return;
+			}
+			if (numBoton == 0)
+			{
+				scriptCrearPiezas.ResetearEstadoBotones();
+				if (pulsada)
+				{
+					scriptCrearPiezas.valoresBotonesGUI[numBoton] = false;
+					pulsada = false;
+					((PersonajePrincipal)bola.GetComponent(typeof(PersonajePrincipal))).Vivir();
+					bola.constantForce.enabled = false;
+				}
+				else
+				{
+					configEscenario.numVecesPlay = configEscenario.numVecesPlay + 1;
+					((CamaraControl)scriptCrearPiezas.cambiarCancion.gameObject.GetComponent(typeof(CamaraControl))).DobleClick();
+					pulsada = true;
+					scriptCrearPiezas.valoresBotonesGUI[numBoton] = true;
+				}
+			}
+			else
+			{
+				if (scriptCrearPiezas.SeleccionadoCualquierBotonBarra(0))
+				{
+					return;
+				}
+				if (numBoton == 6 && configEscenario.numPiezasMuelleActuales == configEscenario.numPiezasMuelle || numBoton == 5 && configEscenario.numPiezasMaderaHorizontalesActuales == configEscenario.numPiezasMaderaHorizontales || numBoton == 4 && configEscenario.numPiezasVerticalesActuales == configEscenario.numPiezasVerticales || numBoton == 3 && configEscenario.numPiezasHorizontalesActuales == configEscenario.numPiezasHorizontales)
+				{
+					return;
+				}
+				scriptCrearPiezas.ResetearEstadoBotones();
+				pulsada = true;
+				scriptCrearPiezas.valoresBotonesGUI[numBoton] = true;
+			}
+		}
+	}
+
+	public virtual void desactivarBoton()
+	{
+		scriptCrearPiezas.valoresBotonesGUI[numBoton] = false;
+	}
+
+	public virtual ConfigEscenario ConfigEscenario()
+	{
+		return configEscenario;
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[System.Serializable]
+public class BarraHerramientas : MonoBehaviour {
+	
+	public virtual void Main(){
+	}
+}
