@@ -190,6 +190,6 @@ public class CamaraControl : MonoBehaviour {
 	
 	public virtual bool NoHayPiezaSeleccionada()
 	{
-		return !scriptCrearPiezas.SeleccionadoAlgunBotonHerramientas() && !scriptCrearPiezas.creandoPieza;
+		return !scriptCrearPiezas.SeleccionadoAlgunBotonHerramientas(-1) && !scriptCrearPiezas.creandoPieza;
 	}
 }

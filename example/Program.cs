@@ -1,0 +1,29 @@
+// The host's part: loads the scene the game asks for, runs frames at 60 a second and takes the
+// player's input as typed lines (tap, drag, key, wait, touch, show).
+using System;
+using System.Globalization;
+using UnityEngine;
+
+public static class Program {
+	public static void Main() {
+		Escenas.Cargar(0);
+		string linea;
+		while (!Application.salido && (linea = Console.ReadLine()) != null) {
+			string[] p = linea.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+			if (p.Length == 0 || p[0].StartsWith("#")) continue;
+			Console.WriteLine("> " + linea.Trim());
+			switch (p[0]) {
+				case "tap": Escenas.Tocar(N(p[1]), N(p[2])); break;
+				case "drag": Escenas.Arrastrar(N(p[1]), N(p[2]), N(p[3]), N(p[4])); break;
+				case "key": Escenas.Tecla((KeyCode)Enum.Parse(typeof(KeyCode), p[1], true)); break;
+				case "wait": Escenas.Esperar(N(p[1])); break;
+				case "touch": Escenas.Contacto(GameObject.Find(p[1]), GameObject.Find(p[2])); break;
+				case "show": Console.Write(Escenas.Pantalla()); break;
+				default: Console.WriteLine("unknown: " + p[0]); break;
+			}
+		}
+		if (Application.salido) Console.WriteLine("quit");
+	}
+
+	static float N(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+}

@@ -1,0 +1,1 @@
+public enum InputPhase { Began, Moved, Stationary, Ended }
