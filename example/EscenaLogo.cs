@@ -29,6 +29,17 @@ public static partial class Escenas {
 		return c;
 	}
 
+	// The camera's music: the intro song, then CambiarCancion's looping one; a second source for the effects.
+	static CambiarCancion Musica(GameObject camara, string intro, string cancion) {
+		camara.audio.clip = new AudioClip(intro, 6.64f);
+		camara.audio.Play();
+		CambiarCancion cambiar = camara.AddComponent<CambiarCancion>();
+		cambiar.audioReproductor = camara.audio;
+		cambiar.audioReproductorFinal = new AudioClip(cancion, 60);
+		cambiar.audioReproductorEfectos = camara.AddComponent<AudioSource>();
+		return cambiar;
+	}
+
 	static void Logo() {
 		GameObject camara = Camara();
 		GameObject fondo = Imagen("Fondo", "fondoNegro", 0, 0, new Rect(0, 0, 1, 1));

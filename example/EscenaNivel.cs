@@ -14,12 +14,7 @@ public static partial class Escenas {
 
 		GameObject camara = Camara();
 		camara.camera.orthographicSize = 10;
-		camara.audio.clip = new AudioClip("cancionIntro", 6.64f);
-		camara.audio.Play();
-		CambiarCancion cancion = camara.AddComponent<CambiarCancion>();
-		cancion.audioReproductor = camara.audio;
-		cancion.audioReproductorFinal = new AudioClip("cancionNivel", 60);
-		cancion.audioReproductorEfectos = camara.AddComponent<AudioSource>();
+		CambiarCancion cancion = Musica(camara, "cancionIntro", "cancionNivel");
 		CamaraControl control = camara.AddComponent<CamaraControl>();
 		control.MaxDer_X = 10; control.MaxIzq_X = control.MaxUp_Y = control.MaxDown_Y = 0;
 		control.camara = camara.camera;
@@ -42,6 +37,13 @@ public static partial class Escenas {
 		GUITexture[] reloj = Cifras("Reloj", 4, 420, 590);
 		tiempo.minuto1 = reloj[0]; tiempo.minuto2 = reloj[1]; tiempo.segundo1 = reloj[2]; tiempo.segundo2 = reloj[3];
 		config.scriptTimer = tiempo;
+		// The score (999 at the start, going down) and the saved-characters counter, beside the timer.
+		ContadorScore contadorScore = Objeto("Score", typeof(ContadorScore)).GetComponent<ContadorScore>();
+		contadorScore.cifrasObjetos = Cifras("CifraScore", 3, 560, 590);
+		contadorScore.texturaNumeros = numeros; contadorScore.cifras = new int[3];
+		ContadorSavedMordis salvados = Objeto("Salvados", typeof(ContadorSavedMordis)).GetComponent<ContadorSavedMordis>();
+		salvados.cifrasObjetos = Cifras("CifraSalvados", 3, 680, 590);
+		salvados.texturaNumeros = numeros; salvados.cifras = new int[3];
 
 		// The buttons: play, clear and delete at the right, the four tools at the bottom left with their counters above.
 		crear.GUI_Play = Boton(crear, 0, "BotonPlay", 880, 560);
@@ -109,8 +111,27 @@ public static partial class Escenas {
 		contadores.totalScore.texturasAActivar = new GUITexture[0];
 		contadores.totalScore.texturaNumeros = numeros;
 		contadores.totalScore.cifras = new int[3];
+		ContadorScoreResumen scoreResumen = resumen.AddComponent<ContadorScoreResumen>();
+		scoreResumen.cifrasObjetos = Cifras("CifraResumen", 3, 500, 350, resumen);
+		scoreResumen.texturasAActivar = new GUITexture[0]; scoreResumen.texturaNumeros = numeros; scoreResumen.cifras = new int[3];
+		scoreResumen.scriptConfigEscenario = config;
 		ganar.prefabFondoDifuminado = Host.HacerPrefab(resumen);
 		Imagen("_GUI", "nuevoRecord", 0.5f, 0.5f, new Rect(100, 100, 128, 64)).guiTexture.enabled = false;
+		// The cage beside the goal opens on winning; on a world's 7th level the freed character plays its frames in it.
+		GameObject jaula = Objeto("Jaula", typeof(MeshRenderer));
+		Colocar(jaula, new Vector3(24, -6, 0.5f), new Vector3(2, 3, 1));
+		jaula.renderer.material.mainTexture = Textura("jaula");
+		if (n % 7 != 0) {
+			JaulaLiberada liberada = jaula.AddComponent<JaulaLiberada>();
+			liberada.configEscenario = config; liberada.texturaLiberada = (Texture2D)Textura("jaulaLiberada");
+		} else {
+			ZonaFinal7 final = Objeto("Liberado", typeof(MeshRenderer), typeof(SpriteNumEjecuciones), typeof(ZonaFinal7)).GetComponent<ZonaFinal7>();
+			Colocar(final.gameObject, new Vector3(24, -6, 0), new Vector3(1.5f, 2, 1));
+			final.scriptConfigEscenario = config; final.jaula = jaula.renderer; final.jaulaLibre = (Texture2D)Textura("jaulaLiberada");
+			final.scriptSprite = final.GetComponent<SpriteNumEjecuciones>();
+			final.scriptSprite.frames = Fotogramas("liberado", 4);
+			final.scriptSprite.enabled = false;
+		}
 
 		// The pause button and its menu: continue, solution, exit, help.
 		GameObject fondoPausa = Imagen("FondoPausa", "fondoDifuminado", 0, 0, new Rect(0, 0, 960, 640));

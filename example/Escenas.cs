@@ -92,7 +92,7 @@ public static partial class Escenas {
 			GUIText x = g.guiText;
 			if (x != null && x.enabled && x.text != "") s.AppendLine("  text " + g.name + ": " + x.text);
 			UIToolkit kit = g.GetComponent<UIToolkit>();
-			if (kit != null) foreach (UISprite u in kit.sprites.Where(u => !u.hidden)) s.AppendLine("  sprite " + u.filename + " at " + (int)u.position.x + "," + (int)-u.position.y);
+			if (kit != null) foreach (UISprite u in kit.sprites.Where(u => !u.hidden && u.color.a > 0.01f)) s.AppendLine("  sprite " + u.filename + " at " + (int)u.position.x + "," + (int)-u.position.y);
 			Vector3 p;
 			if (posicionesIniciales.TryGetValue(g, out p) && p != g.transform.position) s.AppendLine("  moved " + g.name + " to " + g.transform.position);
 			else if (!posicionesIniciales.ContainsKey(g) && g.transform.parent == null) s.AppendLine("  object " + g.name + " at " + g.transform.position);

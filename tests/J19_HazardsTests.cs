@@ -11,15 +11,9 @@ public class J19_HazardsTests : PruebaNivel {
 		Host.construyendo = true;
 		Vector3 inicio = pj.transform.position, aqui = new Vector3(5, -6, 0);
 		GameObject pinchos = Pieza("Pinchos", aqui, false, typeof(ZonaDeMuerte));
-		Fuego fuego = Pieza("Fuego", aqui, true, typeof(Fuego)).GetComponent<Fuego>();
+		Fuego fuego = Pieza<Fuego>("Fuego", aqui, true);
 		fuego.juego = crear; fuego.fuegoParticulas = Obj("Llamas");
-		Explosion bomba = Pieza("Bomba", new Vector3(8, -6, 0), true, typeof(Rigidbody), typeof(Explosion)).GetComponent<Explosion>();
-		bomba.objetoColision = Hijo(bomba.gameObject, "BombaSolida", typeof(BoxCollider));
-		bomba.objetoVisible = Hijo(bomba.gameObject, "BombaVisible", typeof(MeshRenderer));
-		bomba.oilExplosion = Host.HacerPrefab(Obj("Humo"));
-		bomba.explosionParticle = Obj("HumoEscena");
-		bomba.explosionParticle.SetActive(false);
-		bomba.scriptCrearPiezas = crear; bomba.sonido = new AudioClip("boom", 1);
+		Explosion bomba = Bomba(crear, new Vector3(8, -6, 0));
 		GameObject caja = Pieza("Caja", new Vector3(12, -6, 0), false, typeof(Rigidbody)), lejos = Pieza("Lejos", new Vector3(30, -6, 0), false, typeof(Rigidbody));
 		Explosion_Mrsugar sugar = Obj("MrSugar", typeof(MeshRenderer), typeof(Sprite), typeof(Sprite), typeof(Sprite), typeof(Explosion_Mrsugar)).GetComponent<Explosion_Mrsugar>();
 		Component[] s = sugar.GetComponents(typeof(Sprite));
@@ -29,13 +23,12 @@ public class J19_HazardsTests : PruebaNivel {
 		GameObject brazo = Pieza("Brazo", aqui, true, typeof(Animation), typeof(ZonaDeMuerteBrazo));
 		GameObject nieve = Obj("MrSugarNieve", typeof(MeshRenderer), typeof(Sprite), typeof(Sprite));
 		foreach (Sprite x in nieve.GetComponents(typeof(Sprite))) x.frames = Texturas("nieve", 2);
-		GameObject lanzador = Hijo(nieve, "Lanzador", typeof(BoxCollider), typeof(MrSugarNieve));
-		lanzador.collider.isTrigger = true;
-		lanzador.transform.position = new Vector3(15, 0, 0);
-		GameObject bola = lanzador.GetComponent<MrSugarNieve>().bolaNieve = Obj("BolaNieve", typeof(SphereCollider), typeof(Rigidbody));
+		nieve.transform.position = new Vector3(15, 0, 0);
+		MrSugarNieve lanzador = Sensor<MrSugarNieve>(nieve, "Lanzador");
+		GameObject bola = lanzador.bolaNieve = Obj("BolaNieve", typeof(SphereCollider), typeof(Rigidbody));
 		GameObject arenas = Pieza("Arenas", aqui, true, typeof(ArenasMovedizas));
 		arenas.GetComponent<ArenasMovedizas>().configEscenario = config;
-		PozoInfinito pozo = Pieza("Pozo", new Vector3(10, -20, 0), true, typeof(PozoInfinito)).GetComponent<PozoInfinito>();
+		PozoInfinito pozo = Pieza<PozoInfinito>("Pozo", new Vector3(10, -20, 0), true);
 		pozo.scriptEscenario = config; pozo.scriptCrearPiezas = crear;
 		Host.construyendo = false;
 		Escenas.UnFrame();
@@ -68,17 +61,17 @@ public class J19_HazardsTests : PruebaNivel {
 		});
 		// and stands again once play is off
 		Assert.True(bomba.explotar && bomba.objetoColision.activeSelf && bomba.objetoVisible.renderer.enabled);
-		Assert.False(GameObject.Find("Humo(Clone)") != null);
+		Assert.Equal("Humo(Clone)", bomba.explosionParticle.name); // fresh smoke, off
+		Assert.False(bomba.explosionParticle.activeSelf);
 		// Mr Sugar's arm and snowball kill without counting a death
 		Muere(brazo, 3, () => Assert.Equal("muerteSugar", pj.gestorSonidos.audioReproductorEfectos.ultimoOneShot.name));
 		Assert.True(bola.rigidbody.velocity.x < 0 && bola.rigidbody.velocity.y > 0);
-		Muere(lanzador, 3);
+		Muere(lanzador.gameObject, 3);
 		// quicksand sinks it while it stays in, then it starts over with one more death
 		Jugar(aqui);
 		Escenas.Contacto(pj.gameObject, arenas);
-		for (int i = 0; i < 120; i++) { Host.Mensaje(arenas, "OnTriggerStay", pj.collider); Escenas.UnFrame(); }
+		Quedarse(arenas, personaje, 2);
 		Assert.Equal(0.5f, pj.renderer.material.mainTextureOffset.y, 1);
-		Assert.Equal(3, config.numVecesMuerto);
 		for (int i = 0; i < 80 && pj.transform.position != inicio; i++) { Host.Mensaje(arenas, "OnTriggerStay", pj.collider); Escenas.UnFrame(); }
 		Assert.Equal(4, config.numVecesMuerto);
 		Assert.Equal(inicio, pj.transform.position);

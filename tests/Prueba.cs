@@ -21,7 +21,9 @@ public abstract class Prueba : IDisposable {
 		Screen.width = 960; Screen.height = 640;
 		InputManager.globalData = new int[3];
 		Host.errores.Clear();
+		UnityEngine.Random.generador = new System.Random(1);
 		Host.NuevaEscena();
+		Host.Frame(0);
 	}
 
 	protected string Guardado(string fichero) { return carpeta + "/Documents/" + fichero; }

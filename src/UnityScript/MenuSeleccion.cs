@@ -475,10 +475,10 @@ public class MenuSeleccion : MonoBehaviour
 	
 	public virtual void MoverPagina() {
 		int i;
-		botonVolverMenuPrincipal.hidden = true;
 		if ( RuntimeServices.Equals(paginas, null) ) {
 			return;
 		}
+		botonVolverMenuPrincipal.hidden = true;
 		i = 0;
 		while ( i < maxObjetosPagina ) {
 			if ( !(RuntimeServices.EqualityOperator(paginas[paginaActual, i], null)) ) {

@@ -210,8 +210,10 @@ namespace UnityEngine
 		public void Pause() { sonando = false; }
 		public void PlayOneShot(AudioClip clip) { ultimoOneShot = clip; }
 		public void PlayOneShot(AudioClip clip, float volumeScale) { ultimoOneShot = clip; }
+		// Play On Awake: starts when its object first runs, before the scripts' Awake (a Stop there silences it).
+		internal void Despertar() { if (!arrancado && (arrancado = true) && playOnAwake && enabled) Play(); }
 		public void Avanzar(float segundos) {
-			if (!arrancado && (arrancado = true) && playOnAwake && enabled) { Play(); return; }
+			if (!arrancado) { Despertar(); return; }
 			if (!sonando) return;
 			time += segundos;
 			if (time >= clip.length) { if (loop) time -= clip.length; else Stop(); }

@@ -23,6 +23,7 @@ namespace UnityEngine
 			foreach (GameObject g in objetos) g.destruido = true;
 			objetos.Clear(); corrutinas.Clear(); porDestruir.Clear();
 			bajoRaton = pulsadoRaton = null;
+			acumuladoFijo = 0;
 			Application.nivelPedido = -1;
 		}
 
@@ -74,6 +75,8 @@ namespace UnityEngine
 		}
 
 		static void Iniciar() {
+			foreach (GameObject g in objetos.ToArray())
+				if (g.activeInHierarchy) foreach (AudioSource a in g.componentes.OfType<AudioSource>()) a.Despertar();
 			foreach (GameObject g in objetos.ToArray())
 				if (g.activeInHierarchy) foreach (Component c in g.componentes.ToArray()) Despertar(c as MonoBehaviour);
 			foreach (MonoBehaviour m in Activos(false).ToArray())
@@ -176,6 +179,7 @@ namespace UnityEngine
 		}
 
 		static void FinDeFrame() {
+			Screen.FinDeFrame();
 			foreach (KeyValuePair<Object, float> d in porDestruir.ToArray()) {
 				if (d.Value > Time.time + 1e-4f) continue;
 				porDestruir.Remove(d);

@@ -71,7 +71,10 @@ namespace UnityEngine
 	public static class Screen {
 		public static int width = 960, height = 640;
 		public static bool fullScreen, showCursor = true;
-		public static void SetResolution(int width, int height, bool fullscreen) { Screen.width = width; Screen.height = height; fullScreen = fullscreen; }
+		// As in Unity, the switch does not happen at once but when the current frame is finished.
+		public static void SetResolution(int width, int height, bool fullscreen) { pedida = new[] { width, height }; fullScreen = fullscreen; }
+		static int[] pedida;
+		internal static void FinDeFrame() { if (pedida != null) { width = pedida[0]; height = pedida[1]; pedida = null; } }
 	}
 
 	public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android }

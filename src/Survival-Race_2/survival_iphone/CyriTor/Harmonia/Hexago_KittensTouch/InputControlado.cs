@@ -495,6 +495,7 @@ public class InputControlado : MonoBehaviour
 	
 	public 	virtual 	void 	SimpleTouchManoTouch (Vector2 posicion, Texture mano)
 	{
+		inputManager.controlado = true;//la mano retiene el input hasta que el final o el skip lo devuelven
 		inputManager.numeroTouch = inputManager.numeroTouch +1;
 		inputManager.posicionInicialTouch = posicion;
 		inputManager.posicionActualTouch = posicion;
