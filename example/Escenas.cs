@@ -19,7 +19,7 @@ public static partial class Escenas {
 		else if (indice == 1) Menu();
 		else Nivel(indice - 1);
 		Host.construyendo = false;
-		posicionesIniciales = Objetos().ToDictionary(g => g, g => g.transform.position);
+		posicionesIniciales = Host.Objetos().ToDictionary(g => g, g => g.transform.position);
 		Console.WriteLine("[scene " + indice + "]");
 	}
 

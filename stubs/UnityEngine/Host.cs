@@ -267,7 +267,7 @@ namespace UnityEngine
 			for (Type t = de.GetType(); t != typeof(Component) && t != null; t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
 					if (f.Name == "despierto" || f.Name == "iniciado") continue;
-					if (!motor && (f.IsNotSerialized || !f.IsPublic && !f.IsDefined(typeof(SerializeField), true))) continue;
+					if (!motor && (f.IsDefined(typeof(NonSerializedAttribute), false) || !f.IsPublic && !f.IsDefined(typeof(SerializeField), true))) continue;
 					f.SetValue(a, CopiarValor(f.GetValue(de), mapa));
 				}
 		}
