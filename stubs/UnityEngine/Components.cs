@@ -69,8 +69,6 @@ namespace UnityEngine
 		internal override Vector3 Tamaño { get { return Vector3.one * radius * 2; } }
 	}
 
-	public class MeshCollider : Collider { }
-
 	public class Collision {
 		public Collider collider;
 		public Vector3 relativeVelocity;
@@ -111,7 +109,7 @@ namespace UnityEngine
 	// Forces change the velocity by Unity's rules for the ForceMode; nothing moves by itself.
 	public class Rigidbody : Component {
 		public Vector3 velocity, angularVelocity;
-		public float mass = 1, drag, angularDrag = 0.05f;
+		public float mass = 1, drag;
 		public bool isKinematic, useGravity = true;
 		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
 		public void AddForce(Vector3 force, ForceMode mode) {
@@ -143,27 +141,25 @@ namespace UnityEngine
 	}
 
 	public class ConstantForce : Behaviour {
-		public Vector3 force, relativeForce;
+		public Vector3 force;
 	}
 
 	public class Material : Object {
 		public Color color = Color.white;
 		public Texture mainTexture;
-		public Vector2 mainTextureOffset, mainTextureScale = new Vector2(1, 1);
+		public Vector2 mainTextureOffset;
 		Dictionary<string, Color> colores = new Dictionary<string, Color>();
 		public Material() { }
-		public Material(Material source) { color = source.color; mainTexture = source.mainTexture; mainTextureOffset = source.mainTextureOffset; mainTextureScale = source.mainTextureScale; colores = new Dictionary<string, Color>(source.colores); name = source.name; }
+		public Material(Material source) { color = source.color; mainTexture = source.mainTexture; mainTextureOffset = source.mainTextureOffset; colores = new Dictionary<string, Color>(source.colores); name = source.name; }
 		internal Material Copia() { return new Material(this); }
 		public void SetColor(string propertyName, Color c) { if (propertyName == "_Color") color = c; else colores[propertyName] = c; }
 		public Color GetColor(string propertyName) { return propertyName == "_Color" ? color : colores.ContainsKey(propertyName) ? colores[propertyName] : Color.black; }
 		public void SetTextureOffset(string propertyName, Vector2 offset) { if (propertyName == "_MainTex") mainTextureOffset = offset; }
-		public Vector2 GetTextureOffset(string propertyName) { return mainTextureOffset; }
 	}
 
 	public class Renderer : Component {
 		public bool enabled = true;
 		public Material material = new Material();
-		public Material sharedMaterial { get { return material; } set { material = value; } }
 	}
 
 	public class MeshRenderer : Renderer { }
@@ -189,7 +185,6 @@ namespace UnityEngine
 		public string text = "";
 		public Vector2 pixelOffset;
 		public Material material = new Material();
-		public int fontSize;
 	}
 
 	public class AudioClip : Object {
@@ -200,8 +195,8 @@ namespace UnityEngine
 	// Plays its clip for the clip's length (time advances with the frames) unless it loops.
 	public class AudioSource : Behaviour, IAvanzable {
 		public AudioClip clip;
-		public bool loop, playOnAwake = true, mute;
-		public float volume = 1, pitch = 1, time;
+		public bool loop, playOnAwake = true;
+		public float volume = 1, time;
 		public AudioClip ultimoOneShot;
 		bool sonando, arrancado;
 		public bool isPlaying { get { return sonando; } }
@@ -283,7 +278,6 @@ namespace UnityEngine
 		public void Emit(Vector3 pos, Vector3 velocity, float size, float energy, Color color) {
 			particles = particles.Concat(new[] { new Particle { position = pos, velocity = velocity, size = size, energy = energy, startEnergy = energy, color = color } }).ToArray();
 		}
-		public void ClearParticles() { particles = new Particle[0]; }
 		public void Avanzar(float segundos) {
 			particles = particles.Select(p => { p.energy -= segundos; p.position += p.velocity * segundos; return p; }).Where(p => p.energy > 0).ToArray();
 		}
@@ -291,6 +285,5 @@ namespace UnityEngine
 
 	public class Light : Behaviour {
 		public Color color = Color.white;
-		public float intensity = 1, range = 10;
 	}
 }

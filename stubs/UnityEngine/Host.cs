@@ -117,7 +117,7 @@ namespace UnityEngine
 			} catch (TargetInvocationException e) {
 				Error(m.GetType().Name + "." + nombre, e.InnerException);
 			}
-			if (r is IEnumerator && nombre != "StartCoroutine") return IniciarCorrutina(m, (IEnumerator)r);
+			if (r is IEnumerator) return IniciarCorrutina(m, (IEnumerator)r);
 			return r;
 		}
 

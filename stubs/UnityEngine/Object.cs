@@ -19,7 +19,6 @@ namespace UnityEngine
 		public override bool Equals(object o) { return o == null ? destruido : ReferenceEquals(this, o); }
 		public override int GetHashCode() { return base.GetHashCode(); }
 		public override string ToString() { return name + " (" + GetType().Name + ")"; }
-		public int GetInstanceID() { return base.GetHashCode(); }
 		public static void Destroy(Object o) { Destroy(o, 0); }
 		public static void Destroy(Object o, float t) { Host.Destruir(o, t); }
 		public static Object Instantiate(Object original) { return Host.Copiar(original, null, null); }
@@ -52,7 +51,6 @@ namespace UnityEngine
 			activoPropio = state;
 			foreach (Transform t in transform) t.gameObject.SetActiveRecursively(state);
 		}
-		public bool CompareTag(string t) { return tag == t; }
 
 		public Component GetComponent(Type type) { return componentes.FirstOrDefault(c => type.IsInstanceOfType(c) && !c.destruido); }
 		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
@@ -65,7 +63,6 @@ namespace UnityEngine
 			foreach (Transform t in transform) lista.AddRange(t.gameObject.GetComponentsInChildren(type, includeInactive));
 			return lista.ToArray();
 		}
-		public Component GetComponentInChildren(Type type) { return GetComponentsInChildren(type).FirstOrDefault(); }
 		public Component AddComponent(Type type) { return Host.NuevoComponente(this, type); }
 		public Component AddComponent(string className) { return AddComponent(Host.BuscarTipo(className)); }
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
@@ -90,7 +87,6 @@ namespace UnityEngine
 		public Light light { get { return GetComponent<Light>(); } }
 
 		public static GameObject Find(string name) { return Host.objetos.FirstOrDefault(g => g.name == name && g.activeInHierarchy); }
-		public static GameObject FindWithTag(string tag) { return Host.objetos.FirstOrDefault(g => g.tag == tag && g.activeInHierarchy); }
 	}
 
 	public class Component : Object {
@@ -115,11 +111,9 @@ namespace UnityEngine
 		public Component[] GetComponents(Type type) { return gameObject.GetComponents(type); }
 		public Component[] GetComponentsInChildren(Type type) { return gameObject.GetComponentsInChildren(type); }
 		public Component[] GetComponentsInChildren(Type type, bool includeInactive) { return gameObject.GetComponentsInChildren(type, includeInactive); }
-		public Component GetComponentInChildren(Type type) { return gameObject.GetComponentInChildren(type); }
 		public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
 		public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options) { gameObject.SendMessage(methodName, value, options); }
-		public bool CompareTag(string t) { return gameObject.tag == t; }
 	}
 
 	public class Behaviour : Component {
@@ -131,8 +125,6 @@ namespace UnityEngine
 		public bool useGUILayout = true;
 		public Coroutine StartCoroutine(IEnumerator routine) { return Host.IniciarCorrutina(this, routine); }
 		public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
-		public Coroutine StartCoroutine(string methodName) { return StartCoroutine((IEnumerator)Host.Llamar(this, methodName, null)); }
-		public void StopAllCoroutines() { Host.corrutinas.RemoveAll(c => c.dueño == this); }
 		public static void print(object message) { Debug.Log(message); }
 	}
 

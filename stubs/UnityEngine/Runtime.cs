@@ -10,13 +10,12 @@ namespace UnityEngine
 		public static int frameCount;
 	}
 
-	public enum KeyCode { None, Space, Escape, UpArrow, DownArrow, LeftArrow, RightArrow, Return }
+	public enum KeyCode { None, Space, Escape, UpArrow, DownArrow, LeftArrow, RightArrow }
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
 	public struct Touch {
 		public Vector2 position, deltaPosition;
 		public TouchPhase phase;
-		public int fingerId, tapCount;
 	}
 
 	// The host sets the mouse and the keys; GetTouch(0) follows the mouse.
@@ -39,7 +38,6 @@ namespace UnityEngine
 			toque.deltaPosition = abajo ? Vector2.zero : (Vector2)(mousePosition - posicionAntes);
 			toque.position = mousePosition;
 			toque.phase = abajo ? TouchPhase.Began : arriba ? TouchPhase.Ended : toque.deltaPosition != Vector2.zero ? TouchPhase.Moved : TouchPhase.Stationary;
-			toque.tapCount = 1;
 			posicionAntes = mousePosition;
 		}
 		public static bool GetMouseButton(int button) { return button == 0 && botonAntes; }
@@ -57,7 +55,6 @@ namespace UnityEngine
 				case "down": return KeyCode.DownArrow;
 				case "left": return KeyCode.LeftArrow;
 				case "right": return KeyCode.RightArrow;
-				case "return": return KeyCode.Return;
 			}
 			throw new ArgumentException("Input Key named: " + name + " is unknown");
 		}
