@@ -63,18 +63,17 @@ public static partial class Escenas {
 	}
 
 	// A physics contact between two objects, as the host's physics reports it: trigger or collision messages to both.
-	public static void Contacto(GameObject a, GameObject b) {
+	public static void Contacto(GameObject a, GameObject b) { Contacto(a, b, "Enter", "Stay"); }
+	// The end of that contact: the exit messages to both.
+	public static void Separar(GameObject a, GameObject b) { Contacto(a, b, "Exit"); }
+
+	static void Contacto(GameObject a, GameObject b, params string[] fases) {
 		if (a == null || b == null) { Console.WriteLine("no such object"); return; }
 		foreach (GameObject[] par in new[] { new[] { a, b }, new[] { b, a } }) {
 			Collider otro = par[1].collider;
-			if ((par[0].collider != null && par[0].collider.isTrigger) || (otro != null && otro.isTrigger)) {
-				Host.Mensaje(par[0], "OnTriggerEnter", otro);
-				Host.Mensaje(par[0], "OnTriggerStay", otro);
-			} else {
-				Collision c = new Collision { collider = otro };
-				Host.Mensaje(par[0], "OnCollisionEnter", c);
-				Host.Mensaje(par[0], "OnCollisionStay", c);
-			}
+			bool trigger = (par[0].collider != null && par[0].collider.isTrigger) || (otro != null && otro.isTrigger);
+			foreach (string fase in fases)
+				Host.Mensaje(par[0], (trigger ? "OnTrigger" : "OnCollision") + fase, trigger ? otro : (object)new Collision { collider = otro });
 		}
 		UnFrame();
 	}

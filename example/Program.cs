@@ -1,11 +1,13 @@
 // The host's part: loads the scene the game asks for, runs frames at 60 a second and takes the
-// player's input as typed lines (tap, drag, key, wait, touch, show).
+// player's input as typed lines (tap, drag, key, wait, touch, leave, show). Its one optional argument is
+// the phone's language, by the SystemLanguage name (English if none).
 using System;
 using System.Globalization;
 using UnityEngine;
 
 public static class Program {
-	public static void Main() {
+	public static void Main(string[] args) {
+		if (args.Length > 0) Application.systemLanguage = (SystemLanguage)Enum.Parse(typeof(SystemLanguage), args[0], true);
 		Escenas.Cargar(0);
 		string linea;
 		while (!Application.salido && (linea = Console.ReadLine()) != null) {
@@ -18,6 +20,7 @@ public static class Program {
 				case "key": Escenas.Tecla((KeyCode)Enum.Parse(typeof(KeyCode), p[1], true)); break;
 				case "wait": Escenas.Esperar(N(p[1])); break;
 				case "touch": Escenas.Contacto(GameObject.Find(p[1]), GameObject.Find(p[2])); break;
+				case "leave": Escenas.Separar(GameObject.Find(p[1]), GameObject.Find(p[2])); break;
 				case "show": Console.Write(Escenas.Pantalla()); break;
 				default: Console.WriteLine("unknown: " + p[0]); break;
 			}

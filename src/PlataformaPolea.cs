@@ -51,9 +51,10 @@ public class PlataformaPolea : MonoBehaviour
 			}
 			i++;
 		}
+		var quitados = 0;
 		foreach(int indice in cos) {
 		    Debug.Log("Eliminados"+cos.length);
-			objetosTocando.RemoveAt(indice);
+			objetosTocando.RemoveAt(indice - quitados++);
 			if(objetosTocando.Size() == 0 && indice == cos.length - 1) {
 			    movimiento = 0;
 			    DisminuyoBoxColliderPlataforma();

@@ -36,6 +36,9 @@ public class J09_PlacingPiecesTests : PruebaNivel {
 		Tocar(-12, 8); // refused while it overlaps
 		Assert.True(otra.collider.isTrigger);
 		Assert.True(rueda.activeSelf);
+		Escenas.Separar(otra, viga); // moved off, it drops
+		Tocar(-12, 8);
+		Assert.False(otra.collider.isTrigger);
 		Assert.Empty(Host.errores);
 	}
 }

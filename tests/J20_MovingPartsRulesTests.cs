@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static Montaje;
 
-public class J20_MagnetRulesTests : Prueba {
+public class J20_MovingPartsRulesTests : PruebaNivel {
 	[Fact]
 	public void MagnetHoldsThreePiecesAtMost() {
 		Host.construyendo = true;
@@ -25,5 +25,23 @@ public class J20_MagnetRulesTests : Prueba {
 		Host.Mensaje(campo.gameObject, "OnTriggerStay", hierros[3].collider); // once stuck it pulls no more
 		Assert.Equal(Vector3.zero, iman.rigidbody.velocity);
 		Assert.Empty(Host.errores);
+	}
+
+	[Fact]
+	public void PulleyLetsGoOfTwoBeamsClearedTogether() {
+		Empezar();
+		Host.construyendo = true;
+		GameObject polea = Pieza("Polea", new Vector3(14, -6, 0), false);
+		PlataformaPolea pesa = Sensor<PlataformaPolea>(polea, "Peso");
+		pesa.objetoPasarela = polea; pesa.crearPiezasIphone = crear;
+		Host.construyendo = false;
+		GameObject[] vigas = { Poner("BotonVigaVertical", -3, 2), Poner("BotonVigaVertical", 3, 2) };
+		foreach (GameObject v in vigas) Host.Mensaje(pesa.gameObject, "OnTriggerStay", v.collider);
+		Assert.Equal(2, pesa.objetosTocando.Size());
+		Tocar("BotonClear");
+		Escenas.UnFrame();
+		Assert.Empty(Host.errores);
+		Assert.Equal(0, pesa.objetosTocando.Size());
+		Assert.Equal(0, pesa.movimiento);
 	}
 }
