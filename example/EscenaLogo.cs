@@ -2,7 +2,7 @@
 using UnityEngine;
 
 public static partial class Escenas {
-	static GameObject Objeto(string nombre, params System.Type[] componentes) {
+	public static GameObject Objeto(string nombre, params System.Type[] componentes) {
 		GameObject g = new GameObject(nombre);
 		foreach (System.Type t in componentes) g.AddComponent(t);
 		return g;

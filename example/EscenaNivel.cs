@@ -235,7 +235,7 @@ public static partial class Escenas {
 
 	static AudioClip[] Sonidos(params string[] nombres) { return nombres.Select(s => new AudioClip(s, 1)).ToArray(); }
 
-	static Texture2D[] Fotogramas(string nombre, int cantidad) {
+	public static Texture2D[] Fotogramas(string nombre, int cantidad) {
 		return Enumerable.Range(0, cantidad).Select(i => new Texture2D(1, 1) { name = nombre + i }).ToArray();
 	}
 }

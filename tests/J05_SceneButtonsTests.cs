@@ -17,9 +17,9 @@ public class J05_SceneButtonsTests : Prueba {
 	GameObject loading;
 	InputManager Escena() {
 		Host.NuevaEscena(); Host.construyendo = true;
-		Obj("Camara", typeof(Camera), typeof(AudioSource)).tag = "MainCamera";
-		loading = Obj("Loading"); loading.active = false;
-		return Obj("_Juego").AddComponent<InputManager>();
+		Escenas.Objeto("Camara", typeof(Camera), typeof(AudioSource)).tag = "MainCamera";
+		loading = Escenas.Objeto("Loading"); loading.active = false;
+		return Escenas.Objeto("_Juego").AddComponent<InputManager>();
 	}
 
 	[Fact]
@@ -28,8 +28,8 @@ public class J05_SceneButtonsTests : Prueba {
 		var sel = input.gameObject.AddComponent<SeleccionEscenario>();
 		sel.niveles = new[] { true, false }; sel.scores = new[] { "120", "0" };
 		sel.nivelesCogidosXML = sel.scoreCogidosXML = true;
-		sel.nivelNoActivado = Texturas("cerrado", 1)[0];
-		sel.scoreTexto = new[] { Obj("S").AddComponent<GUIText>(), Obj("S").AddComponent<GUIText>() };
+		sel.nivelNoActivado = Escenas.Fotogramas("cerrado", 1)[0];
+		sel.scoreTexto = new[] { Escenas.Objeto("S").AddComponent<GUIText>(), Escenas.Objeto("S").AddComponent<GUIText>() };
 		sel.nivelesImages = new[] { Boton(0).guiTexture, Boton(200).guiTexture };
 		for (int i = 0; i < 2; i++) {
 			var b = sel.nivelesImages[i].gameObject.AddComponent<GUI_SiguienteNivel>();
@@ -54,7 +54,7 @@ public class J05_SceneButtonsTests : Prueba {
 
 		Application.platform = RuntimePlatform.Android; Application.salido = false;
 		Escena(); // Android ads; loads at once, on Escape, after 2 s
-		Obj("C", typeof(ChartBoostIOS)).AddComponent<CargarNivelBasico>().nivel = 4;
+		Escenas.Objeto("C", typeof(ChartBoostIOS)).AddComponent<CargarNivelBasico>().nivel = 4;
 		var pasar = Boton(0).AddComponent<PasarNivelTrasTiempo>();
 		pasar.gameObject.AddComponent<MovimientoComic>(); pasar.nivel = 1; pasar.tiempoEspera = 2;
 		Listo(); Assert.True(Pedido == 4 && pasar.guiTexture.pixelInset.x == 960);
@@ -65,8 +65,8 @@ public class J05_SceneButtonsTests : Prueba {
 		F(30); Assert.Equal(1, Pedido);
 
 		input = Escena(); // short drag springs back, long turns; 2nd release loads
-		Obj("UI", typeof(UIToolkit));
-		var wipe = Obj("W").AddComponent<WipeMenu>();
+		Escenas.Objeto("UI", typeof(UIToolkit));
+		var wipe = Escenas.Objeto("W").AddComponent<WipeMenu>();
 		var salir = wipe.gameObject.AddComponent<SalirPulsandoEscape>();
 		wipe.input = salir.input = input; salir.nivel = 1; salir.loading = loading;
 		float X(int i) => wipe.paginas[i, 0].position.x;

@@ -12,11 +12,11 @@ public class J06_LanguagesTests : PruebaNivel {
 			ruta = Textura("Titulo", new Rect());
 			ruta.gameObject.AddComponent<IdiomaRuta>().ruta = "level7";
 			idioma = Textura("Creditos", new Rect());
-			idioma.gameObject.AddComponent<Idioma>().imagenes = Texturas("creditos", 10);
+			idioma.gameObject.AddComponent<Idioma>().imagenes = Escenas.Fotogramas("creditos", 10);
 			tips = Textura("Mano", new Rect()).gameObject.AddComponent<InputControlado>();
 			tips.timer = GameObject.Find("Timer").GetComponent<Tiempo>();
 			tips.textoConsejo = Textura("Consejo", new Rect());
-			tips.consejos = Texturas("tip", 2); tips.consejos_es = Texturas("tip_es", 2); tips.consejos_fr = Texturas("tip_fr", 2);
+			tips.consejos = Escenas.Fotogramas("tip", 2); tips.consejos_es = Escenas.Fotogramas("tip_es", 2); tips.consejos_fr = Escenas.Fotogramas("tip_fr", 2);
 			tips.fases = new[] { 1, 0, 0, 0, 0, 0, 0 };
 			Host.construyendo = false;
 		});

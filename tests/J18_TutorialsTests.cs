@@ -54,7 +54,7 @@ public class J18_TutorialsTests : PruebaNivel {
 		mano.inputManager = input; mano.scriptIphone = crear; mano.timer = c.scriptTimer;
 		mano.menuPausar = F("BotonPausa"); mano.menuPausar.SetActive(false);
 		mano.tutorialFinal = new Texture2D(1, 1) { name = "tutorialFinal" };
-		mano.consejos = Montaje.Texturas("consejo", 19);
+		mano.consejos = Escenas.Fotogramas("consejo", 19);
 		mano.textoConsejo = Img<GUITexture>("Consejo", 300, 560);
 		mano.fases = new[] { 1, 0, 0, 0, 0, 0, 0 };
 		mano.empieza = false;

@@ -10,7 +10,7 @@ public class J19_HazardRulesTests : PruebaNivel {
 		Empezar();
 		Host.construyendo = true;
 		Fuego fuego = Pieza<Fuego>("Fuego", new Vector3(5, -6, 0), true);
-		fuego.juego = crear; fuego.fuegoParticulas = Obj("Llamas");
+		fuego.juego = crear; fuego.fuegoParticulas = Escenas.Objeto("Llamas");
 		Host.construyendo = false;
 		GameObject viga = Crear("BotonVigaHorizontal", 4, 2);
 		Assert.False(fuego.collider.enabled); // off while a piece is being made
@@ -38,7 +38,7 @@ public class J19_HazardRulesTests : PruebaNivel {
 		bomba.tipoCuentaAtras = true; bomba.tiempoExplosion = 12;
 		bomba.timer = GameObject.Find("Timer").GetComponent<Tiempo>();
 		bomba.contador = Hijo(bomba.gameObject, "Esferas");
-		bomba.numeros = new[] { Obj("Unidades", typeof(MeshRenderer)), Obj("Decenas", typeof(MeshRenderer)), Obj("Centenas", typeof(MeshRenderer)) };
+		bomba.numeros = new[] { Escenas.Objeto("Unidades", typeof(MeshRenderer)), Escenas.Objeto("Decenas", typeof(MeshRenderer)), Escenas.Objeto("Centenas", typeof(MeshRenderer)) };
 		Host.construyendo = false;
 		string Cifras() { return Tex(bomba.numeros[2]) + Tex(bomba.numeros[1]) + Tex(bomba.numeros[0]); }
 		Escenas.Esperar(0.5f);

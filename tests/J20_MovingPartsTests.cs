@@ -18,10 +18,10 @@ public class J20_MovingPartsTests : PruebaNivel {
 		GameObject polea = Pieza("Polea", new Vector3(14, -6, 0), false);
 		PlataformaPolea pesa = Sensor<PlataformaPolea>(polea, "Peso");
 		pesa.objetoPasarela = polea; pesa.crearPiezasIphone = crear;
-		GameObject boton = Obj("Boton");
+		GameObject boton = Escenas.Objeto("Boton");
 		boton.transform.localScale = new Vector3(1, 0.4f, 1);
 		BotonPulsar pulsador = Sensor<BotonPulsar>(boton, "Pulsador");
-		PasrelaPolea pasarela = Obj("Pasarela", typeof(PasrelaPolea)).GetComponent<PasrelaPolea>();
+		PasrelaPolea pasarela = Escenas.Objeto("Pasarela", typeof(PasrelaPolea)).GetComponent<PasrelaPolea>();
 		pasarela.scriptBoton = pulsador;
 		Molinillo molinillo = Pieza<Molinillo>("Molinillo", new Vector3(-12, -5, 0), false);
 		molinillo.crearPiezas = crear;
@@ -34,12 +34,12 @@ public class J20_MovingPartsTests : PruebaNivel {
 		muelle.GetComponent<MuelleEscenario>().fuerza = new Vector3(0, 500, 0);
 		GameObject hielo = Pieza("Hielo", new Vector3(6, -7, 0), false, typeof(HieloSinFuerzaConstante), typeof(Trigger));
 		Colisioncubo losa = Pieza<Colisioncubo>("Losa", new Vector3(-8, -7, 0), true);
-		GameObject cubo = losa.cubo = Obj("Cubo");
-		pared muro = Obj("Pared", typeof(pared)).GetComponent<pared>();
+		GameObject cubo = losa.cubo = Escenas.Objeto("Cubo");
+		pared muro = Escenas.Objeto("Pared", typeof(pared)).GetComponent<pared>();
 		muro.scriptLosa = losa; muro.transform.position = new Vector3(0, 0, 3);
 		GameObject bola = Pieza("Bola", new Vector3(-8, -6, 0), false, typeof(Rigidbody), typeof(pruebasam));
 		bola.tag = "bola";
-		GameObject bola2 = Obj("Bola2", typeof(Rigidbody), typeof(pruebasam)), otra = Obj("Otra", typeof(Rigidbody), typeof(Scriptmovimiento));
+		GameObject bola2 = Escenas.Objeto("Bola2", typeof(Rigidbody), typeof(pruebasam)), otra = Escenas.Objeto("Otra", typeof(Rigidbody), typeof(Scriptmovimiento));
 		bola.GetComponent<pruebasam>().pruebasam2 = bola2.GetComponent<pruebasam>();
 		Host.construyendo = false;
 		GameObject viga = Poner("BotonVigaVertical", -3, 2);

@@ -6,26 +6,26 @@ public class J21_SpriteAnimationsTests : Prueba {
 	[Fact]
 	public void J21_SpriteAnimations() {
 		Host.construyendo = true;
-		Sprite sprite = Obj("sprite", typeof(MeshRenderer), typeof(Sprite)).GetComponent<Sprite>();
-		sprite.frames = Texturas("f", 4);
-		SpriteNumEjecuciones una = Obj("una", typeof(MeshRenderer), typeof(SpriteNumEjecuciones)).GetComponent<SpriteNumEjecuciones>();
-		una.frames = Texturas("u", 3);
-		GameObject color = Obj("color", typeof(MeshRenderer), typeof(SpriteMaterialColor));
+		Sprite sprite = Escenas.Objeto("sprite", typeof(MeshRenderer), typeof(Sprite)).GetComponent<Sprite>();
+		sprite.frames = Escenas.Fotogramas("f", 4);
+		SpriteNumEjecuciones una = Escenas.Objeto("una", typeof(MeshRenderer), typeof(SpriteNumEjecuciones)).GetComponent<SpriteNumEjecuciones>();
+		una.frames = Escenas.Fotogramas("u", 3);
+		GameObject color = Escenas.Objeto("color", typeof(MeshRenderer), typeof(SpriteMaterialColor));
 		color.renderer.material.color = Color.black;
-		GameObject trans = Obj("trans", typeof(MeshRenderer), typeof(SpriteMaterialTrans));
-		GameObject scroll = Obj("scroll", typeof(MeshRenderer), typeof(ScrollMaterial));
-		NubesColor nubes = Obj("nubes", typeof(NubesColor)).GetComponent<NubesColor>();
+		GameObject trans = Escenas.Objeto("trans", typeof(MeshRenderer), typeof(SpriteMaterialTrans));
+		GameObject scroll = Escenas.Objeto("scroll", typeof(MeshRenderer), typeof(ScrollMaterial));
+		NubesColor nubes = Escenas.Objeto("nubes", typeof(NubesColor)).GetComponent<NubesColor>();
 		nubes.aplicarColor = true; nubes.color = Color.red;
 		GameObject nube = Hijo(nubes.gameObject, "nube", typeof(MeshRenderer));
-		GameObject g = Obj("bird", typeof(MeshRenderer), typeof(Animation), typeof(Sprite), typeof(Bird));
+		GameObject g = Escenas.Objeto("bird", typeof(MeshRenderer), typeof(Animation), typeof(Sprite), typeof(Bird));
 		Bird bird = g.GetComponent<Bird>();
 		bird.scriptSprite = g.GetComponent<Sprite>();
-		bird.scriptSprite.frames = Texturas("f", 2);
+		bird.scriptSprite.frames = Escenas.Fotogramas("f", 2);
 		bird.animaciones = new[] { new AnimationClip { name = "vuelo", length = 10 } };
 		bird.animacionDireccionDerecha = new[] { true };
 		bird.colores = new[] { Color.red };
-		bird.spritesIzquierda = Texturas("izq", 2);
-		bird.spritesDerecha = Texturas("der", 2);
+		bird.spritesIzquierda = Escenas.Fotogramas("izq", 2);
+		bird.spritesDerecha = Escenas.Fotogramas("der", 2);
 		Host.construyendo = false;
 
 		Host.Frame(0.25f); // t 0.25: 10 frames a second

@@ -1,7 +1,6 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
-using static Montaje;
 
 public class J22_ParticlesLightsTests : Prueba {
 	static int Tortugas() { return Host.Objetos().Count(g => g.name.StartsWith("turtle")); }
@@ -9,15 +8,15 @@ public class J22_ParticlesLightsTests : Prueba {
 	[Fact]
 	public void J22_ParticlesLights() {
 		Host.construyendo = true;
-		GameObject camara = Obj("Camara", typeof(Camera));
+		GameObject camara = Escenas.Objeto("Camara", typeof(Camera));
 		camara.tag = "MainCamera";
 		camara.transform.position = new Vector3(0, 0, -10);
-		GameObject explosion = Host.HacerPrefab(Obj("explosion", typeof(ParticleEmitter), typeof(ExplosionManager)));
-		Obj("_Fx", typeof(InitExp)).GetComponent<InitExp>().expPrefab = explosion.transform;
-		GameObject jet = Obj("jet", typeof(Light), typeof(JetLight));
+		GameObject explosion = Host.HacerPrefab(Escenas.Objeto("explosion", typeof(ParticleEmitter), typeof(ExplosionManager)));
+		Escenas.Objeto("_Fx", typeof(InitExp)).GetComponent<InitExp>().expPrefab = explosion.transform;
+		GameObject jet = Escenas.Objeto("jet", typeof(Light), typeof(JetLight));
 		jet.transform.position = new Vector3(2, 3, 0);
-		GameObject lluvia = Obj("lluvia", typeof(ParticleEmitter), typeof(rainscript));
-		lluvia.GetComponent<rainscript>().explosionObject = Host.HacerPrefab(Obj("salpicadura")).transform;
+		GameObject lluvia = Escenas.Objeto("lluvia", typeof(ParticleEmitter), typeof(rainscript));
+		lluvia.GetComponent<rainscript>().explosionObject = Host.HacerPrefab(Escenas.Objeto("salpicadura")).transform;
 		Host.construyendo = false;
 
 		// a click sets off an explosion 7 units along the camera's view: turtles fly off bursting particles

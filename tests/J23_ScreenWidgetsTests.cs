@@ -12,26 +12,26 @@ public class J23_ScreenWidgetsTests : Prueba {
 	[Fact]
 	public void J23_ScreenWidgets() {
 		Host.construyendo = true;
-		GameObject flecha = Obj("Flecha", typeof(GUI_ArrowBaja));
+		GameObject flecha = Escenas.Objeto("Flecha", typeof(GUI_ArrowBaja));
 		flecha.GetComponent<GUI_ArrowBaja>().gameO = flecha;
 		GUITexture boton = Textura("Boton", new Rect(100, 100, 64, 64));
 		GUI_Boton b = boton.gameObject.AddComponent<GUI_Boton>();
 		b.texturaObjeto = boton; b.texturaOver = new Texture2D(1, 1) { name = "over" }; b.texturaOut = new Texture2D(1, 1) { name = "out" };
 		GUI_barra barra = Textura("Barra", new Rect(0, 580, 960, 60)).gameObject.AddComponent<GUI_barra>();
 		barra.texturaOnMouse = Textura("Resalte", new Rect());
-		GUI_Texturas vida = Obj("Vida", typeof(GUI_Texturas)).GetComponent<GUI_Texturas>();
+		GUI_Texturas vida = Escenas.Objeto("Vida", typeof(GUI_Texturas)).GetComponent<GUI_Texturas>();
 		vida.tex = new Texture2D(1, 1) { name = "vida" }; vida.x = -100; vida.y = 10; vida.size_x = 64; vida.size_y = -600;
-		GUI_TextoBasico texto = Obj("Texto", typeof(GUI_TextoBasico)).GetComponent<GUI_TextoBasico>();
+		GUI_TextoBasico texto = Escenas.Objeto("Texto", typeof(GUI_TextoBasico)).GetComponent<GUI_TextoBasico>();
 		texto.texto = "Hola"; texto.x = -200; texto.size_x = 100; texto.size_y = 20;
-		GameObject bocadillo = Obj("Bocadillo", typeof(GUIText), typeof(GUI_TextBocadillo));
-		GameObject fps = Obj("FPS", typeof(GUIText), typeof(FPSContador)), fps2 = Obj("FPS2", typeof(GUIText), typeof(FPS_Counter));
+		GameObject bocadillo = Escenas.Objeto("Bocadillo", typeof(GUIText), typeof(GUI_TextBocadillo));
+		GameObject fps = Escenas.Objeto("FPS", typeof(GUIText), typeof(FPSContador)), fps2 = Escenas.Objeto("FPS2", typeof(GUIText), typeof(FPS_Counter));
 		fps2.GetComponent<FPS_Counter>().label = fps2.guiText;
 		GUITexture centro = Textura("Centro", new Rect(0, 0, 100, 50));
 		centro.gameObject.AddComponent<PosicionDinamica>().tipoCentrado = 4;
-		PosicionDinamica esquina = Obj("Esquina", typeof(GUIText), typeof(PosicionDinamica)).GetComponent<PosicionDinamica>();
+		PosicionDinamica esquina = Escenas.Objeto("Esquina", typeof(GUIText), typeof(PosicionDinamica)).GetComponent<PosicionDinamica>();
 		esquina.tipoCentrado = 2; esquina.tipoTexto = true; esquina.desplazamientoX = -10;
 		GUITexture[] herramientas = Enumerable.Range(0, 4).Select(i => Textura("Herramienta" + i, new Rect(860 + 30 * i, 100, 24, 24))).ToArray();
-		GUIText[] numeros = Enumerable.Range(0, 3).Select(i => Obj("Numero" + i, typeof(GUIText)).guiText).ToArray();
+		GUIText[] numeros = Enumerable.Range(0, 3).Select(i => Escenas.Objeto("Numero" + i, typeof(GUIText)).guiText).ToArray();
 		V2_GUI_RuedaHerramientas rueda = herramientas[0].gameObject.AddComponent<V2_GUI_RuedaHerramientas>();
 		rueda.barraHorizontal = herramientas[0]; rueda.botonVigaHorizontal = herramientas[1]; rueda.botonVigaVertical = herramientas[2]; rueda.botonMadera = herramientas[3];
 		rueda.textoNumVigaHorizontal = numeros[0]; rueda.textoNumVigaVertical = numeros[1]; rueda.textoNumMadera = numeros[2];

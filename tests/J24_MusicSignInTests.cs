@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using Xunit;
-using static Montaje;
 
 public class J24_MusicSignInTests : Prueba {
 	class Usuario : ILocalUser {
@@ -15,8 +14,8 @@ public class J24_MusicSignInTests : Prueba {
 	static AudioSource Camara() {
 		Host.NuevaEscena();
 		Host.construyendo = true;
-		Obj("_Juego", typeof(InputManager));
-		GameObject camara = Obj("Camara", typeof(Camera), typeof(AudioSource), typeof(AudioSource), typeof(CambiarCancion));
+		Escenas.Objeto("_Juego", typeof(InputManager));
+		GameObject camara = Escenas.Objeto("Camara", typeof(Camera), typeof(AudioSource), typeof(AudioSource), typeof(CambiarCancion));
 		camara.tag = "MainCamera";
 		AudioSource musica = camara.audio;
 		musica.clip = new AudioClip("cancionIntro", 10);
@@ -49,7 +48,7 @@ public class J24_MusicSignInTests : Prueba {
 		Assert.Equal("cancionIntro", musica.clip.name);
 		// a sound asked to play plays
 		Host.construyendo = true;
-		GameObject malo = Obj("Malo", typeof(AudioSource), typeof(AudioMalo));
+		GameObject malo = Escenas.Objeto("Malo", typeof(AudioSource), typeof(AudioMalo));
 		malo.audio.playOnAwake = false; malo.audio.clip = new AudioClip("risaMala", 2);
 		Host.construyendo = false;
 		Host.Frame(1 / 60f);
@@ -61,7 +60,7 @@ public class J24_MusicSignInTests : Prueba {
 		Social.localUser = usuario;
 		try {
 			Host.construyendo = true;
-			Obj("Social", typeof(SocialApi));
+			Escenas.Objeto("Social", typeof(SocialApi));
 			Host.construyendo = false;
 			Assert.Null(usuario.respuesta);
 			Host.Frame(1 / 60f);

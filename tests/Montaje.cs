@@ -4,13 +4,8 @@ using System.Linq;
 using UnityEngine;
 
 static class Montaje {
-	public static GameObject Obj(string nombre, params Type[] tipos) {
-		GameObject g = new GameObject(nombre);
-		foreach (Type t in tipos) g.AddComponent(t);
-		return g;
-	}
 	public static GameObject Hijo(GameObject padre, string nombre, params Type[] tipos) {
-		GameObject g = Obj(nombre, tipos);
+		GameObject g = Escenas.Objeto(nombre, tipos);
 		g.transform.parent = padre.transform;
 		g.transform.localPosition = Vector3.zero;
 		return g;
@@ -23,7 +18,7 @@ static class Montaje {
 	}
 	// A level object with a box collider (a trigger or solid), at its place, with these components.
 	public static GameObject Pieza(string nombre, Vector3 posicion, bool trigger, params Type[] tipos) {
-		GameObject g = Obj(nombre, new[] { typeof(BoxCollider) }.Concat(tipos).ToArray());
+		GameObject g = Escenas.Objeto(nombre, new[] { typeof(BoxCollider) }.Concat(tipos).ToArray());
 		g.collider.isTrigger = trigger;
 		g.transform.position = posicion;
 		return g;
@@ -31,13 +26,10 @@ static class Montaje {
 	public static T Pieza<T>(string nombre, Vector3 posicion, bool trigger, params Type[] tipos) where T : Component {
 		return Pieza(nombre, posicion, trigger, tipos.Concat(new[] { typeof(T) }).ToArray()).GetComponent<T>();
 	}
-	public static Texture2D[] Texturas(string prefijo, int n) {
-		return Enumerable.Range(0, n).Select(i => new Texture2D(1, 1) { name = prefijo + i }).ToArray();
-	}
 	public static string Tex(GameObject g) { return g.renderer.material.mainTexture.name; }
 	// A GUITexture sized by its pixelInset alone, as the game's screen objects are (scale 0).
 	public static GUITexture Textura(string nombre, Rect inset) {
-		GameObject g = Obj(nombre, typeof(GUITexture));
+		GameObject g = Escenas.Objeto(nombre, typeof(GUITexture));
 		g.transform.localScale = Vector3.zero;
 		g.guiTexture.pixelInset = inset;
 		return g.guiTexture;
@@ -47,8 +39,8 @@ static class Montaje {
 		Explosion b = Pieza<Explosion>("Bomba", donde, true, typeof(Rigidbody));
 		b.objetoColision = Hijo(b.gameObject, "BombaSolida", typeof(BoxCollider));
 		b.objetoVisible = Hijo(b.gameObject, "BombaVisible", typeof(MeshRenderer));
-		b.oilExplosion = Host.HacerPrefab(Obj("Humo"));
-		b.explosionParticle = Obj("HumoEscena");
+		b.oilExplosion = Host.HacerPrefab(Escenas.Objeto("Humo"));
+		b.explosionParticle = Escenas.Objeto("HumoEscena");
 		b.explosionParticle.SetActive(false);
 		b.scriptCrearPiezas = crear; b.sonido = new AudioClip("boom", 1);
 		return b;
