@@ -39,17 +39,21 @@ namespace UnityEngine
 		public Rigidbody attachedRigidbody { get { return rigidbody; } }
 		internal virtual Vector3 Centro { get { return Vector3.zero; } }
 		internal virtual Vector3 Tamaño { get { return Vector3.one; } }
-		// The distance along the ray to this collider's box (in its own rotated frame), or -1.
+		// A point in its own rotated frame, and its box's corners there.
+		internal Vector3 Local(Vector3 p) { return transform.rotation.inverse * (p - transform.position); }
+		internal void Caja(out Vector3 lo, out Vector3 hi) {
+			Vector3 s = transform.lossyScale, c = Vector3.Scale(Centro, s), m = Vector3.Scale(Tamaño, s) / 2;
+			m = new Vector3(Math.Abs(m.x), Math.Abs(m.y), Math.Abs(m.z));
+			lo = c - m; hi = c + m;
+		}
+		// The distance along the ray to this collider's box, or -1.
 		internal float Corte(Ray ray) {
-			Quaternion inv = transform.rotation.inverse;
-			Vector3 s = transform.lossyScale;
-			Vector3 o = inv * (ray.origin - transform.position), d = inv * ray.direction;
-			Vector3 c = Vector3.Scale(Centro, s), m = Vector3.Scale(Tamaño, s) / 2;
+			Vector3 o = Local(ray.origin), d = transform.rotation.inverse * ray.direction, lo, hi;
+			Caja(out lo, out hi);
 			float tmin = 0, tmax = float.MaxValue;
 			for (int i = 0; i < 3; i++) {
-				float lo = c[i] - Math.Abs(m[i]), hi = c[i] + Math.Abs(m[i]);
-				if (Math.Abs(d[i]) < 1e-6f) { if (o[i] < lo || o[i] > hi) return -1; continue; }
-				float t1 = (lo - o[i]) / d[i], t2 = (hi - o[i]) / d[i];
+				if (Math.Abs(d[i]) < 1e-6f) { if (o[i] < lo[i] || o[i] > hi[i]) return -1; continue; }
+				float t1 = (lo[i] - o[i]) / d[i], t2 = (hi[i] - o[i]) / d[i];
 				tmin = Math.Max(tmin, Math.Min(t1, t2)); tmax = Math.Min(tmax, Math.Max(t1, t2));
 			}
 			return tmin <= tmax ? tmin : -1;
@@ -96,9 +100,9 @@ namespace UnityEngine
 		public static bool Raycast(Vector3 origin, Vector3 direction, float distance) { RaycastHit h; return Raycast(new Ray(origin, direction), out h, distance); }
 		public static Collider[] OverlapSphere(Vector3 position, float radius) {
 			return Colliders().Where(c => {
-				Vector3 l = c.transform.rotation.inverse * (position - c.transform.position);
-				Vector3 s = c.transform.lossyScale, m = Vector3.Scale(c.Tamaño, s) / 2, k = Vector3.Scale(c.Centro, s);
-				Vector3 cerca = new Vector3(Mathf.Clamp(l.x, k.x - Math.Abs(m.x), k.x + Math.Abs(m.x)), Mathf.Clamp(l.y, k.y - Math.Abs(m.y), k.y + Math.Abs(m.y)), Mathf.Clamp(l.z, k.z - Math.Abs(m.z), k.z + Math.Abs(m.z)));
+				Vector3 l = c.Local(position), lo, hi;
+				c.Caja(out lo, out hi);
+				Vector3 cerca = new Vector3(Mathf.Clamp(l.x, lo.x, hi.x), Mathf.Clamp(l.y, lo.y, hi.y), Mathf.Clamp(l.z, lo.z, hi.z));
 				return (cerca - l).magnitude <= radius;
 			}).ToArray();
 		}
