@@ -14,15 +14,19 @@ public static class Program {
 			string[] p = linea.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
 			if (p.Length == 0 || p[0].StartsWith("#")) continue;
 			Console.WriteLine("> " + linea.Trim());
-			switch (p[0]) {
-				case "tap": Escenas.Tocar(N(p[1]), N(p[2])); break;
-				case "drag": Escenas.Arrastrar(N(p[1]), N(p[2]), N(p[3]), N(p[4])); break;
-				case "key": Escenas.Tecla((KeyCode)Enum.Parse(typeof(KeyCode), p[1], true)); break;
-				case "wait": Escenas.Esperar(N(p[1])); break;
-				case "touch": Escenas.Contacto(GameObject.Find(p[1]), GameObject.Find(p[2])); break;
-				case "leave": Escenas.Separar(GameObject.Find(p[1]), GameObject.Find(p[2])); break;
-				case "show": Console.Write(Escenas.Pantalla()); break;
-				default: Console.WriteLine("unknown: " + p[0]); break;
+			try {
+				switch (p[0]) {
+					case "tap": Escenas.Tocar(N(p[1]), N(p[2])); break;
+					case "drag": Escenas.Arrastrar(N(p[1]), N(p[2]), N(p[3]), N(p[4])); break;
+					case "key": Escenas.Tecla((KeyCode)Enum.Parse(typeof(KeyCode), p[1], true)); break;
+					case "wait": Escenas.Esperar(N(p[1])); break;
+					case "touch": Escenas.Contacto(GameObject.Find(p[1]), GameObject.Find(p[2])); break;
+					case "leave": Escenas.Separar(GameObject.Find(p[1]), GameObject.Find(p[2])); break;
+					case "show": Console.Write(Escenas.Pantalla()); break;
+					default: Console.WriteLine("unknown: " + p[0]); break;
+				}
+			} catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException) {
+				Console.WriteLine("bad command: " + e.Message);
 			}
 		}
 		if (Application.salido) Console.WriteLine("quit");

@@ -32,6 +32,7 @@ public class J03_LevelSelectionTests : PruebaMenu {
 		Pasar(200);
 		Assert.Equal(0, seleccion.paginaActual);
 		Assert.Equal(7, Vistos("nivel_pradera.png").Length);
+		Assert.Equal(21, GameObject.Find("UIToolkit").GetComponent<UIToolkit>().sprites.Count(s => s.filename.Length == 6 && s.filename.EndsWith("p.png"))); // 3 score digits a level, none left over
 
 		Tocar(Vistos("boton_atras.png")[0]);
 		Escenas.Esperar(0.2f);

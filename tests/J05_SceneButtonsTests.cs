@@ -57,12 +57,13 @@ public class J05_SceneButtonsTests : Prueba {
 		Escenas.Objeto("C", typeof(ChartBoostIOS)).AddComponent<CargarNivelBasico>().nivel = 4;
 		var pasar = Boton(0).AddComponent<PasarNivelTrasTiempo>();
 		pasar.gameObject.AddComponent<MovimientoComic>(); pasar.nivel = 1; pasar.tiempoEspera = 2;
-		Listo(); Assert.True(Pedido == 4 && pasar.guiTexture.pixelInset.x == 960);
+		Listo(); Assert.True(Pedido == 4 && pasar.guiTexture.pixelInset.x == 0);
 		Assert.Contains("init(YOUR_ADMOB_PUBLISHER_ID)", AdMobAndroid.calls); Assert.Contains("cacheInterstitial(null)", ChartBoostAndroid.calls);
 		Input.teclasPulsadas.Add(KeyCode.Escape); Otro(); Input.teclasPulsadas.Clear();
 		Assert.True(Pedido == 1 && Application.salido);
 		Otro(100); Assert.Equal(-1, Pedido);
 		F(30); Assert.Equal(1, Pedido);
+		Assert.InRange(pasar.guiTexture.pixelInset.x, 20, 22); // the comic slides 960 px in 100 s: 2.2 s in
 
 		input = Escena(); // short drag springs back, long turns; 2nd release loads
 		Escenas.Objeto("UI", typeof(UIToolkit));

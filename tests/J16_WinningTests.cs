@@ -71,6 +71,11 @@ public class J16_WinningTests : PruebaNivel {
 		Assert.Equal(29, Escenas.escena);
 		Escenas.Esperar(0.2f);
 		Assert.Equal(1, Escenas.escena);
+
+		Application.platform = RuntimePlatform.Android; // on Android the progress is saved in the persistent data folder
+		Ganar(2, false);
+		Assert.Equal("1", Nodo(Application.persistentDataPath + "/niveles.xml", 3));
+		Assert.Equal("375", Nodo(Application.persistentDataPath + "/scores.xml", 2));
 		Assert.Empty(Host.errores);
 	}
 }

@@ -54,5 +54,12 @@ public class J21_SpriteAnimationsTests : Prueba {
 		Assert.Equal("vuelo", g.animation.clip.name);
 		Assert.Equal(Color.red, g.renderer.material.color);
 		Assert.StartsWith("der", Tex(g));
+		// at 60 frames a second a two-run sprite counts each run once: on after its first run, ended after its second
+		SpriteNumEjecuciones dos = Escenas.Objeto("dos", typeof(MeshRenderer), typeof(SpriteNumEjecuciones)).GetComponent<SpriteNumEjecuciones>();
+		dos.frames = Escenas.Fotogramas("d", 3); dos.numMaxEjecuciones = 2;
+		Host.Frames(0.4f); // t 10.91: the last frame was shown from 10.7 to 10.8
+		Assert.True(dos.enabled);
+		Host.Frames(0.2f);
+		Assert.False(dos.enabled);
 	}
 }

@@ -25,7 +25,7 @@ public class J22_ParticlesLightsTests : Prueba {
 		Host.Frame(1 / 60f);
 		Input.botonPulsado = false;
 		GameObject copia = GameObject.Find("explosion(Clone)");
-		Assert.Equal(new Vector3(0, 0, 7), copia.transform.position);
+		Assert.Equal(new Vector3(0, 0, -3), copia.transform.position);
 		Assert.Equal(5, Tortugas());
 		Host.Frames(1);
 		Assert.True(copia.particleEmitter.particleCount > 0);

@@ -23,11 +23,12 @@ public class SpriteNumEjecuciones : MonoBehaviour
 	{
 		if (!fin) {
 			int index = (int)(Time.time * framesPorSegundo);
+			bool fotogramaNuevo = index != (int)((Time.time - Time.deltaTime) * framesPorSegundo);
 			index = index % frames.Length;
 			renderer.material.mainTexture = frames[index];
-			if (index == frames.Length - 1 && numMaxEjecuciones - 1 == ejecuciones)
+			if (index == frames.Length - 1 && fotogramaNuevo && numMaxEjecuciones - 1 == ejecuciones)
 				fin = true;
-			else if (index == frames.Length - 1)
+			else if (index == frames.Length - 1 && fotogramaNuevo)
 				ejecuciones++;
 		} else {
 			enabled = false;

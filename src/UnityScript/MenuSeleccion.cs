@@ -170,6 +170,7 @@ public class MenuSeleccion : MonoBehaviour
 			((UIButton)paginas[ paginaActual , 0]).hidden = false;
 			UIObjectAnimationExtensions.alphaFromTo(paginas[paginaActual, 0], 0.15f, 0, 1, Easing.Linear.easeIn);
 			CambiarPosicionX(paginas[paginaActual, 0], paginas[paginaActual, 0].position.x - sizeScreenX);
+			ConstruirBotones();
 			MostrarBotones();
 			botonVolverMenuPrincipal.hidden = false;
 		}
@@ -191,7 +192,7 @@ public class MenuSeleccion : MonoBehaviour
 		yield return (new WaitForSeconds(0.15f));
 		{
 			int i = 0;
-			while ( i < (maxBotonesPagina * (maxPaginas - 1)) ) {
+			while ( i < (maxBotonesPagina * 3) ) {
 				botonesNumerosScore[i].hidden = true;
 				i++;
 			}
@@ -223,7 +224,7 @@ public class MenuSeleccion : MonoBehaviour
 		yield return (new WaitForSeconds(0.15f));
 		{
 			int i = 0;
-			while ( i < (maxBotonesPagina * (maxPaginas - 1)) ) {
+			while ( i < (maxBotonesPagina * 3) ) {
 				botonesNumerosScore[i].hidden = true;
 				i++;
 			}
@@ -568,7 +569,7 @@ public class MenuSeleccion : MonoBehaviour
 	
 	public virtual void DestruirScoreBoton() {
 		{
-			for (int i = 0; i < (maxBotonesPagina * (maxPaginas - 1)); i++) {
+			for (int i = 0; i < (maxBotonesPagina * 3); i++) {
 				botonesNumerosScore[i].destroy();
 			}
 		}

@@ -21,6 +21,8 @@ public class WriteLevel : MonoBehaviour
 	{
 		if (Application.platform == RuntimePlatform.IPhonePlayer) {
 			internalPath = GetiPhoneDocumentsPath();
+		} else if (Application.platform == RuntimePlatform.Android) {
+			internalPath = GetAndroidDocumentsPath();
 		} else {
 			internalPath = GetPCPath();
 		}

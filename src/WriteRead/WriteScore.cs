@@ -23,6 +23,8 @@ public class WriteScore : MonoBehaviour
 	{
 		if (Application.platform == RuntimePlatform.IPhonePlayer) {
 			internalPath = GetiPhoneDocumentsPath();
+		} else if (Application.platform == RuntimePlatform.Android) {
+			internalPath = GetAndroidDocumentsPath();
 		} else {
 			internalPath = GetPCPath();
 		}

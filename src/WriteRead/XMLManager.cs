@@ -34,7 +34,7 @@ public class XMLManager : WriteLevel
 	
 	//Ruta del xml guardado junto a los de WriteLevel y WriteScore; la primera vez copia el de Resources
 	public static string RutaXML (WriteLevel rutas, string nombre) {
-		string ruta = (Application.platform == RuntimePlatform.IPhonePlayer ? rutas.GetiPhoneDocumentsPath() : rutas.GetPCPath()) + "/" + nombre + ".xml";
+		string ruta = (Application.platform == RuntimePlatform.IPhonePlayer ? rutas.GetiPhoneDocumentsPath() : Application.platform == RuntimePlatform.Android ? rutas.GetAndroidDocumentsPath() : rutas.GetPCPath()) + "/" + nombre + ".xml";
 		if (!File.Exists(ruta)) {
 			Directory.CreateDirectory(Path.GetDirectoryName(ruta));
 			File.WriteAllText(ruta, (Resources.Load(nombre) as TextAsset).text);

@@ -114,7 +114,7 @@ public class InputManager : MonoBehaviour
 
 	public Vector3 LanzarRayoScreenToWorld(Vector2 posicion)
 	{
-		return Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x,Input.mousePosition.y,-Camera.main.transform.position.z));
+		return Camera.main.ScreenToWorldPoint(new Vector3(posicion.x,posicion.y,-Camera.main.transform.position.z));
 	}
 	public void ChangeStateIphone(TouchPhase phase)
 	{

@@ -10,7 +10,7 @@ public Vector2 vector;
 		tiempoInicio=Time.time;
 	}	
 	public void Update () {
-		vector=Vector2.Lerp(new Vector2(0,0),new Vector2(960,0), Time.deltaTime*tiempoRecorrido);
+		vector=Vector2.Lerp(new Vector2(0,0),new Vector2(960,0), (Time.time-tiempoInicio)/tiempoRecorrido);
 		Rect inset=guiTexture.pixelInset;
 		inset.x=vector.x;
 		guiTexture.pixelInset=inset;

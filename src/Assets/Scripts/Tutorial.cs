@@ -102,7 +102,7 @@ public class Tutorial : MonoBehaviour {
 					}
 					//	cuando la viga se haya movido, lanzar step3
 					if (step == 2 && scriptCrearPiezas.ultimoCreado.transform.position != step2PosicionOri) { 
-						if (Input.GetTouch(0).phase == TouchPhase.Ended) Step3();
+						if (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended) Step3();
 					}
 				
 				//	Step3
@@ -117,7 +117,7 @@ public class Tutorial : MonoBehaviour {
 				//		Pausar tiempo
 				//		Resumir tiempo -> step4 cuando lo sueltan
 				if (step == 3 && scriptCrearPiezas.ultimoCreado.transform.rotation != step3RotacionOri) { 
-					if (Input.GetTouch(0).phase == TouchPhase.Ended) {Step4();}
+					if (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended) {Step4();}
 				}
 				//	Step4
 				//		Mostrar flecha con millonos de direcciones

@@ -52,6 +52,9 @@ public class WipeMenu : MonoBehaviour{
 		
 		((UIButton)paginas[1,0]).onTouchUpInside += boton => OnTouchExit();
 		((UIButton)paginas[1,0]).onTouchDown += boton => OnTouch();
+		
+		((UIButton)paginas[2,0]).onTouchUpInside += boton => OnTouchExit();
+		((UIButton)paginas[2,0]).onTouchDown += boton => OnTouch();
 	}
 
 	// Update is called once per frame
