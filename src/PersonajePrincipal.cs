@@ -106,7 +106,7 @@ public class PersonajePrincipal : MonoBehaviour
 	
 	public virtual void OnCollisionEnter(Collision collision)
 	{
-	    if( muerto && collision.gameObject.tag != "Muelle" )
+	    if( muerto && !muerto_Muelle && collision.gameObject.tag != "Muelle" )
 	    {
 	        Morir();
 	    }
@@ -390,7 +390,7 @@ public class PersonajePrincipal : MonoBehaviour
 	    {
 	        if( maxCamaraMovimientoX <= ((Camera)camara).transform.position.x || camaraControl.MaxIzq_X > ((Camera)camara).transform.position.x  )
 	        {
-	        var temporalx = maxCamaraMovimientoX;
+	        var temporalx = Mathf.Min(maxCamaraMovimientoX, ((Camera)camara).transform.position.x);
 	        var temporal = ((Camera)camara).transform.position;
 	        temporal.x = temporalx;
 	        ((Camera)camara).transform.position = temporal;

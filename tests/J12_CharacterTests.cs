@@ -54,4 +54,13 @@ public class J12_CharacterTests : PruebaNivel {
 		Assert.Equal(1, config.numVecesMuerto);
 		Assert.Empty(Host.errores);
 	}
+
+	// A level whose start view lies left of its left bound: play keeps the camera at that bound.
+	[Fact]
+	public void PlayKeepsTheCameraAtTheLeftBound() {
+		Empezar();
+		Camera.main.GetComponent<CamaraControl>().originalPosition = new Vector2(-3, 0);
+		Tocar("BotonPlay");
+		Assert.Equal(0, Camera.main.transform.position.x);
+	}
 }

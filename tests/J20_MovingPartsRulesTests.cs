@@ -44,4 +44,59 @@ public class J20_MovingPartsRulesTests : PruebaNivel {
 		Assert.Equal(0, pesa.objetosTocando.Size());
 		Assert.Equal(0, pesa.movimiento);
 	}
+
+	// A lift in downward mode carries the character down its 2 units; sent back mid-trip, it goes back up.
+	[Fact]
+	public void DownwardLiftGoesItsWholeWayAndBack() {
+		Empezar();
+		Host.construyendo = true;
+		GameObject ascensor = Pieza("Ascensor", new Vector3(-5, -7, 0), false);
+		Ascensor baja = Sensor<Ascensor>(ascensor, "Baja");
+		baja.plataforma = ascensor.transform; baja.juego = crear; baja.modoSubida = false;
+		Host.construyendo = false;
+		Tocar("BotonPlay");
+		Quedarse(baja.gameObject, personaje, 0.5f);
+		Assert.Equal(-8, ascensor.transform.position.y, 2);
+		Sale(baja.gameObject, personaje);
+		Quedarse(baja.gameObject, personaje, 0.5f);
+		Assert.Equal(-7, ascensor.transform.position.y, 2);
+		Sale(baja.gameObject, personaje);
+		Quedarse(baja.gameObject, personaje, 1.5f);
+		Assert.InRange(ascensor.transform.position.y, -9.04f, -8.96f);
+	}
+
+	// The button stays down while what pressed it stays, whatever else leaves it.
+	[Fact]
+	public void ButtonStaysPressedWhenAnotherObjectLeaves() {
+		Empezar();
+		Host.construyendo = true;
+		GameObject boton = Escenas.Objeto("Boton");
+		BotonPulsar pulsador = Sensor<BotonPulsar>(boton, "Pulsador");
+		Host.construyendo = false;
+		GameObject viga = Poner("BotonVigaVertical", -3, 2);
+		Quedarse(pulsador.gameObject, viga, Escenas.Frame);
+		Quedarse(pulsador.gameObject, personaje, 0.1f);
+		Sale(pulsador.gameObject, viga);
+		Assert.True(pulsador.pulsado);
+		Assert.Equal(0.15f, boton.transform.localScale.y);
+		Assert.Equal(new Vector3(3, 3, 1), ((BoxCollider)pulsador.collider).size);
+	}
+
+	// The test ball takes each key press once, in a frame with no physics step or with several.
+	[Fact]
+	public void TestBallTakesEachKeyPressOnce() {
+		Host.construyendo = true;
+		GameObject bola = Escenas.Objeto("Bola", typeof(Rigidbody), typeof(pruebasam)), bola2 = Escenas.Objeto("Bola2", typeof(pruebasam));
+		bola.GetComponent<pruebasam>().pruebasam2 = bola2.GetComponent<pruebasam>();
+		Host.construyendo = false;
+		Host.Frame(0.001f);
+		Input.teclasPulsadas.Add(KeyCode.Space);
+		Host.Frame(0.005f); // no physics step
+		Input.teclasPulsadas.Clear();
+		Assert.True(bola2.Equals(null));
+		Input.teclasPulsadas.Add(KeyCode.RightArrow);
+		Host.Frame(0.05f); // two physics steps
+		Input.teclasPulsadas.Clear();
+		Assert.Equal(0.6f, bola.rigidbody.velocity.x, 3);
+	}
 }

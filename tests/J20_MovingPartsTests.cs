@@ -76,7 +76,7 @@ public class J20_MovingPartsTests : PruebaNivel {
 		Quedarse(pulsador.gameObject, personaje, 1);
 		Assert.True(pulsador.pulsado && boton.transform.localScale.y == 0.15f);
 		Assert.Equal(new Vector3(3, 3, 1), ((BoxCollider)pulsador.collider).size);
-		Assert.InRange(pasarela.transform.localEulerAngles.z, 23, 25);
+		Assert.InRange(pasarela.transform.localEulerAngles.z, 19, 21);
 		Sale(pulsador.gameObject, personaje);
 		Escenas.Esperar(1.5f);
 		Assert.Equal(0.4f, boton.transform.localScale.y);

@@ -310,7 +310,7 @@ public class CrearPiezas_Iphone : MonoBehaviour {
 				return;
 			
 			congelarMenuPorModificacion = true;
-			if (((Component)menuPosicionarScript).tag == "MaderaHorizontal"){
+			if (menuPosicionarScript.objetoModificar.tag == "MaderaHorizontal"){
 				Vector3 auxVectorMenu;
 				auxVectorMenu = menuPosicionar.transform.position;
 				
@@ -826,7 +826,7 @@ public class CrearPiezas_Iphone : MonoBehaviour {
 			if (go.tag == "VigaHorizontal") scriptConfigEscenario.numPiezasHorizontalesActuales--;
 			if (go.tag == "VigaVertical") scriptConfigEscenario.numPiezasVerticalesActuales--;
 			
-			if (go.tag == "MaderaHorizontal" && ((Component)go.transform.root).gameObject != go){
+			if (go.tag == "MaderaHorizontal"){
 				go = ((Component)go.transform.root).gameObject;
 				numBuscado = BuscarArray(objetosCreados, go);
 				((System.Collections.CollectionBase)objetosCreados).RemoveAt(numBuscado);

@@ -12,7 +12,7 @@ public class pruebasam : MonoBehaviour
 		velocidad = 30;
 	}
 
-	public virtual void FixedUpdate()
+	public virtual void Update()
 	{
 		if (Input.GetKeyDown(KeyCode.LeftArrow))
 			((Component)this).rigidbody.AddForce(new Vector3(-velocidad, 0, 0));

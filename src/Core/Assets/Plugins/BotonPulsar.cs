@@ -36,8 +36,9 @@ public class BotonPulsar : MonoBehaviour {
     {
 		if(collision.gameObject.tag == "Escenario")
 		return;
+		if(objectoColisionando!=collision.gameObject)//Si el ojeto que sale no es el mismo que entró, el botón sigue pulsado
+		return;
 		pulsado = false;//Estado del botón pulsado
-		if(objectoColisionando==collision.gameObject)//Si el ojeto con el que colisiona es el mismo que entró
 		objectoColisionando = null;
 		Vector3 escala = transform.parent.transform.localScale;
 		escala.y = 0.4f;

@@ -57,7 +57,7 @@ public class Ascensor : MonoBehaviour
 					alturaActual += velocidadPlataforma*Time.deltaTime;
 					if(alturaMax < alturaActual)
 					{
-						alturaMax = alturaActual;
+						alturaActual = alturaMax;
 						subiendo = false;
 						collision.gameObject.constantForce.enabled = true;
 					}
@@ -70,7 +70,7 @@ public class Ascensor : MonoBehaviour
 					alturaActual += velocidadPlataforma*Time.deltaTime;
 					if(alturaMax < alturaActual)
 					{
-						alturaMax = alturaActual;
+						alturaActual = alturaMax;
 						subiendo = true;
 						collision.gameObject.constantForce.enabled = true;
 					}
@@ -91,10 +91,10 @@ public class Ascensor : MonoBehaviour
 					Vector3 posicionPlataforma = plataforma.position;
 					posicionPlataforma.y = plataforma.position.y-(velocidadPlataforma*Time.deltaTime);
 					plataforma.position = posicionPlataforma;
-					alturaActual -= velocidadPlataforma*Time.deltaTime;
-					if(alturaMax > alturaActual)
+					alturaActual += velocidadPlataforma*Time.deltaTime;
+					if(alturaMax < alturaActual)
 					{
-						alturaMax = alturaActual;
+						alturaActual = alturaMax;
 						subiendo = false;
 						collision.gameObject.constantForce.enabled = true;
 					}
@@ -102,12 +102,12 @@ public class Ascensor : MonoBehaviour
 				else if(alturaActual != alturaMax)
 				{
 					Vector3 posicionPlataforma = plataforma.position;
-					posicionPlataforma.y = plataforma.position.y-(velocidadPlataforma*Time.deltaTime);
+					posicionPlataforma.y = plataforma.position.y+(velocidadPlataforma*Time.deltaTime);
 					plataforma.position = posicionPlataforma;
-					alturaActual -= velocidadPlataforma*Time.deltaTime;
-					if(alturaMax > alturaActual)
+					alturaActual += velocidadPlataforma*Time.deltaTime;
+					if(alturaMax < alturaActual)
 					{
-						alturaMax = alturaActual;
+						alturaActual = alturaMax;
 						subiendo = true;
 						collision.gameObject.constantForce.enabled = true;
 					}

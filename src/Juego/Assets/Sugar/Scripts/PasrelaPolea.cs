@@ -13,7 +13,7 @@ public class PasrelaPolea : MonoBehaviour {
 		if(scriptBoton.pulsado){
 			if(transform.gameObject.transform.localEulerAngles.z < rotarMaximo)
 			{
-				transform.gameObject.transform.Rotate(vectorRotacion * Time.fixedDeltaTime * vel);
+				transform.gameObject.transform.Rotate(vectorRotacion * Time.deltaTime * vel);
 			}
 			else
 			{
@@ -28,7 +28,7 @@ public class PasrelaPolea : MonoBehaviour {
 			if(transform.gameObject.transform.localEulerAngles.z > rotarMinimo && 
 				transform.gameObject.transform.localEulerAngles.z < 250)
 			{
-				transform.gameObject.transform.Rotate(vectorRotacion * Time.fixedDeltaTime*(-vel));
+				transform.gameObject.transform.Rotate(vectorRotacion * Time.deltaTime*(-vel));
 			}
 			else{
 				int z = rotarMinimo;
