@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang.Runtime;
 [System.Serializable]
 public class MenuSeleccion : MonoBehaviour
 {
@@ -46,7 +45,7 @@ public class MenuSeleccion : MonoBehaviour
 	public virtual void Start() {
 		animaciones = new Hashtable();
 		innAppPurchases = new bool[maxPaginasConstante];
-		idioma = ((MenuPrincipal)menuPrincipal).idiomaPrefijo;
+		idioma = menuPrincipal.idiomaPrefijo;
 	}
 	
 	public virtual System.Collections.IEnumerator MostrarMenuSeleccion() {
@@ -61,14 +60,14 @@ public class MenuSeleccion : MonoBehaviour
 		ConstruirPuntosPaginas();
 		if ( paginas == null ) {
 			botonVolverMenuPrincipal = UIButton.create(atlasToolkit, "boton_atras.png", "boton_atras.png", 0, 0, 20);
-			((IPositionable)botonVolverMenuPrincipal).pixelsFromBottomLeft(20, 20);
-			botonVolverMenuPrincipal.onTouchDown += delegate(UIButton reproductor) {
+			botonVolverMenuPrincipal.pixelsFromBottomLeft(20, 20);
+			botonVolverMenuPrincipal.onTouchDown += delegate(UIButton boton) {
 				OnBotonMenuPrincipal();
 			};
 			paginas = new UIObject[maxPaginas, maxObjetosPagina];
 			posicionesObjetosIniciales = new Vector2[maxPaginas, maxObjetosPagina];
 			paginas[0,0] = UIButton.create(atlasToolkit, "isla_pradera.png", "isla_pradera.png", 0, 0, 20);
-			((IPositionable)paginas[0, 0]).pixelsFromTopLeft((int)(Screen.height / 2 - paginas[0, 0].height / 2 - 120), (int)(Screen.width / 2 - paginas[0, 0].width / 2));
+			paginas[0, 0].pixelsFromTopLeft((int)(Screen.height / 2 - paginas[0, 0].height / 2 - 120), (int)(Screen.width / 2 - paginas[0, 0].width / 2));
 			posicionesObjetosIniciales[0, 0] = paginas[0, 0].position;
 			if ( paginaActual > 0 ) {
 				CambiarPosicionX(paginas[0, 0], paginas[0, 0].position.x - sizeScreenX);
@@ -80,7 +79,7 @@ public class MenuSeleccion : MonoBehaviour
 			}
 			if ( ((bool)innAppPurchases[1]) ) {
 				paginas[1, 0] = UIButton.create(atlasToolkit, "isla_desierto.png", "isla_desierto.png", 0, 0, 20);
-				((IPositionable)paginas[1, 0]).pixelsFromTopLeft((int)(Screen.height / 2 - paginas[1, 0].height / 2 - 120), (int)(Screen.width / 2 - paginas[1, 0].width / 2));
+				paginas[1, 0].pixelsFromTopLeft((int)(Screen.height / 2 - paginas[1, 0].height / 2 - 120), (int)(Screen.width / 2 - paginas[1, 0].width / 2));
 				posicionesObjetosIniciales[1, 0] = new Vector2(paginas[1, 0].position.x, paginas[1, 0].position.y);
 				if ( paginaActual > 1 ) {
 					CambiarPosicionX(paginas[1, 0], paginas[1, 0].position.x - sizeScreenX);
@@ -91,7 +90,7 @@ public class MenuSeleccion : MonoBehaviour
 					}
 				}
 				paginas[2, 0] = UIButton.create(atlasToolkit, "isla_nevada.png", "isla_nevada.png", 0, 0, 20);
-				((IPositionable)paginas[2, 0]).pixelsFromTopLeft((int)(Screen.height / 2 - paginas[2, 0].height / 2 - 120), (int)(Screen.width / 2 - paginas[2, 0].width / 2));
+				paginas[2, 0].pixelsFromTopLeft((int)(Screen.height / 2 - paginas[2, 0].height / 2 - 120), (int)(Screen.width / 2 - paginas[2, 0].width / 2));
 				posicionesObjetosIniciales[2, 0] = new Vector2(paginas[2, 0].position.x, paginas[2, 0].position.y);
 				if ( paginaActual > 2 ) {
 					CambiarPosicionX(paginas[2, 0], paginas[2, 0].position.x - sizeScreenX);
@@ -102,7 +101,7 @@ public class MenuSeleccion : MonoBehaviour
 					}
 				}
 				paginas[3, 0] = UIButton.create(atlasToolkit, "isla_volcan.png", "isla_volcan.png", 0, 0, 20);
-				((IPositionable)paginas[3, 0]).pixelsFromTopLeft((int)(Screen.height / 2 - paginas[3, 0].height / 2 - 120), (int)(Screen.width / 2 - paginas[3, 0].width / 2));
+				paginas[3, 0].pixelsFromTopLeft((int)(Screen.height / 2 - paginas[3, 0].height / 2 - 120), (int)(Screen.width / 2 - paginas[3, 0].width / 2));
 				posicionesObjetosIniciales[3, 0] = new Vector2(paginas[3, 0].position.x, paginas[3, 0].position.y);
 				if ( paginaActual > 3 ) {
 					CambiarPosicionX(paginas[3, 0], paginas[3, 0].position.x - sizeScreenX);
@@ -115,9 +114,9 @@ public class MenuSeleccion : MonoBehaviour
 			}
 			else {
 				paginas[1, 0] = UIButton.create(atlasToolkit, "full_version_image.png", "full_version_image.png", 0, 0, 20);
-				((IPositionable)paginas[1, 0]).pixelsFromTopLeft((int)(Screen.height / 2 - paginas[1, 0].height / 2 - 120), (int)(Screen.width / 2 - paginas[1, 0].width / 2));
+				paginas[1, 0].pixelsFromTopLeft((int)(Screen.height / 2 - paginas[1, 0].height / 2 - 120), (int)(Screen.width / 2 - paginas[1, 0].width / 2));
 				posicionesObjetosIniciales[1, 0] = new Vector2(paginas[1, 0].position.x, paginas[1, 0].position.y);
-				((UIButton)paginas[ 1 , 0]).onTouchDown += delegate(UIButton reproductor) {
+				((UIButton)paginas[ 1 , 0]).onTouchDown += delegate(UIButton boton) {
 					OnBotonPurchaseFull();
 				};
 				botonComprarFullVersion = UIButton.create(atlasToolkit, "boton_full_version.png", "boton_full_version.png", 0, 0, 0);
@@ -126,16 +125,16 @@ public class MenuSeleccion : MonoBehaviour
 				CambiarPosicionY(botonComprarFullVersion, botonComprarFullVersion.position.y - 320);
 				botonComprarFullVersion.hidden = true;
 				CambiarPosicionZ(botonComprarFullVersion, 0);
-				botonComprarFullVersion.onTouchDown += delegate(UIButton reproductor) {
+				botonComprarFullVersion.onTouchDown += delegate(UIButton boton) {
 					OnBotonPurchaseFull();
 				};
-				botonComprarFullVersionTexto = UIButton.create(atlasToolkit, System.String.Concat(idioma, "_boton_full_version.png"), System.String.Concat(idioma, "_boton_full_version.png"), 0, 0, 0);
+				botonComprarFullVersionTexto = UIButton.create(atlasToolkit, idioma + "_boton_full_version.png", idioma + "_boton_full_version.png", 0, 0, 0);
 				botonComprarFullVersionTexto.position = botonComprarFullVersion.position;
 				CambiarPosicionZ(botonComprarFullVersionTexto, 0);
 				CambiarPosicionY(botonComprarFullVersionTexto, botonComprarFullVersionTexto.position.y - 14);
 				CambiarPosicionX(botonComprarFullVersionTexto, botonComprarFullVersionTexto.position.x + 4);
 				botonComprarFullVersionTexto.hidden = true;
-				botonComprarFullVersionTexto.onTouchDown += delegate(UIButton reproductor) {
+				botonComprarFullVersionTexto.onTouchDown += delegate(UIButton boton) {
 					OnBotonPurchaseFull();
 				};
 				if ( paginaActual > 1 ) {
@@ -147,7 +146,7 @@ public class MenuSeleccion : MonoBehaviour
 					}
 				}
 			}
-			UIObjectAnimationExtensions.alphaFromTo(paginas[paginaActual, 0], 0.15f, 0, 1, Easing.Linear.easeIn);
+			paginas[paginaActual, 0].alphaFromTo(0.15f, 0, 1, Easing.Linear.easeIn);
 			botones = new UIButton[maxBotonesPagina];
 			botonesNumeros = new UIButton[maxBotonesPagina];
 			botonesNumerosScore = new UIButton[(maxBotonesPagina * 3)];
@@ -159,7 +158,7 @@ public class MenuSeleccion : MonoBehaviour
 			yield return (new WaitForSeconds(0.15f));
 			for (int i = 0; i < maxPaginas; i++) {
 				((UIButton)paginas[ i , 0]).hidden = false;
-				((IPositionable)paginas[i, 0]).pixelsFromTopLeft((int)(Screen.height / 2 - paginas[i, 0].height / 2 - 120), (int)(Screen.width / 2 - paginas[i, 0].width / 2));
+				paginas[i, 0].pixelsFromTopLeft((int)(Screen.height / 2 - paginas[i, 0].height / 2 - 120), (int)(Screen.width / 2 - paginas[i, 0].width / 2));
 				if ( i < paginaActual ) {
 					CambiarPosicionX(paginas[i, 0], paginas[i, 0].position.x - sizeScreenX);
 				}
@@ -168,7 +167,7 @@ public class MenuSeleccion : MonoBehaviour
 				}
 			}
 			((UIButton)paginas[ paginaActual , 0]).hidden = false;
-			UIObjectAnimationExtensions.alphaFromTo(paginas[paginaActual, 0], 0.15f, 0, 1, Easing.Linear.easeIn);
+			paginas[paginaActual, 0].alphaFromTo(0.15f, 0, 1, Easing.Linear.easeIn);
 			CambiarPosicionX(paginas[paginaActual, 0], paginas[paginaActual, 0].position.x - sizeScreenX);
 			ConstruirBotones();
 			MostrarBotones();
@@ -178,7 +177,7 @@ public class MenuSeleccion : MonoBehaviour
 	
 	public virtual void OcultarMenuSeleccion() {
 		OcultarBotones();
-		UIObjectAnimationExtensions.alphaFromTo(paginas[paginaActual, 0], 0.15f, 1, 0, Easing.Linear.easeIn);
+		paginas[paginaActual, 0].alphaFromTo(0.15f, 1, 0, Easing.Linear.easeIn);
 	}
 	
 	public virtual void OnBotonMenuPrincipal() {
@@ -190,60 +189,44 @@ public class MenuSeleccion : MonoBehaviour
 	
 	public virtual System.Collections.IEnumerator Delay() {
 		yield return (new WaitForSeconds(0.15f));
-		{
-			int i = 0;
-			while ( i < (maxBotonesPagina * 3) ) {
-				botonesNumerosScore[i].hidden = true;
-				i++;
-			}
+		for (int i = 0; i < (maxBotonesPagina * 3); i++) {
+			botonesNumerosScore[i].hidden = true;
 		}
-		{
-			for (int i = 0; i < maxBotonesPagina; i++) {
-				botonesNumerosScorePoints[i].hidden = true;
-				botones[i].hidden = true;
-				botonesNumeros[i].hidden = true;
-			}
+		for (int i = 0; i < maxBotonesPagina; i++) {
+			botonesNumerosScorePoints[i].hidden = true;
+			botones[i].hidden = true;
+			botonesNumeros[i].hidden = true;
 		}
-		{
-			for (int i = 0; i < maxPaginas; i++) {
-				((UIButton)paginas[ i , 0]).hidden = true;
-				paginado[i].destroy();
-			}
+		for (int i = 0; i < maxPaginas; i++) {
+			((UIButton)paginas[ i , 0]).hidden = true;
+			paginado[i].destroy();
 		}
 		botonVolverMenuPrincipal.hidden = true;
-		((MonoBehaviour)menuPrincipal).enabled = false;
+		menuPrincipal.enabled = false;
 		menuPrincipal.MostrarMenuPrincipal();
-		if ( !(RuntimeServices.EqualityOperator(botonComprarFullVersion, null)) ) {
+		if ( botonComprarFullVersion != null ) {
 			botonComprarFullVersion.hidden = true;
 			botonComprarFullVersionTexto.hidden = true;
 		}
-		((MonoBehaviour)this).enabled = false;
+		enabled = false;
 	}
 	
 	public virtual System.Collections.IEnumerator DelayPurchase() {
 		yield return (new WaitForSeconds(0.15f));
-		{
-			int i = 0;
-			while ( i < (maxBotonesPagina * 3) ) {
-				botonesNumerosScore[i].hidden = true;
-				i++;
-			}
+		for (int i = 0; i < (maxBotonesPagina * 3); i++) {
+			botonesNumerosScore[i].hidden = true;
 		}
-		{
-			for (int i = 0; i < maxBotonesPagina; i++) {
-				botonesNumerosScorePoints[i].hidden = true;
-				botones[i].hidden = true;
-				botonesNumeros[i].hidden = true;
-			}
+		for (int i = 0; i < maxBotonesPagina; i++) {
+			botonesNumerosScorePoints[i].hidden = true;
+			botones[i].hidden = true;
+			botonesNumeros[i].hidden = true;
 		}
-		{
-			for (int i = 0; i < maxPaginas; i++) {
-				((UIButton)paginas[ i , 0]).hidden = true;
-				paginado[i].destroy();
-			}
+		for (int i = 0; i < maxPaginas; i++) {
+			((UIButton)paginas[ i , 0]).hidden = true;
+			paginado[i].destroy();
 		}
 		botonVolverMenuPrincipal.hidden = true;
-		if ( !(RuntimeServices.EqualityOperator(botonComprarFullVersion, null)) ) {
+		if ( botonComprarFullVersion != null ) {
 			botonComprarFullVersion.hidden = true;
 			botonComprarFullVersionTexto.hidden = true;
 		}
@@ -251,33 +234,29 @@ public class MenuSeleccion : MonoBehaviour
 	
 	public virtual void OcultarBotones() {
 		if ( !(((bool)innAppPurchases[paginaActual])) ) {
-			UIObjectAnimationExtensions.alphaFromTo(botonComprarFullVersion, 0.15f, 1, 0, Easing.Linear.easeIn);
-			UIObjectAnimationExtensions.alphaFromTo(botonComprarFullVersionTexto, 0.15f, 1, 0, Easing.Linear.easeIn);
+			botonComprarFullVersion.alphaFromTo(0.15f, 1, 0, Easing.Linear.easeIn);
+			botonComprarFullVersionTexto.alphaFromTo(0.15f, 1, 0, Easing.Linear.easeIn);
 		}
 		else {
-			UIObjectAnimationExtensions.alphaFromTo(botones[0], 0.15f, 1, 0, Easing.Linear.easeIn);
-			UIObjectAnimationExtensions.alphaFromTo(botones[1], 0.15f, 1, 0, Easing.Linear.easeIn);
-			UIObjectAnimationExtensions.alphaFromTo(botones[2], 0.15f, 1, 0, Easing.Linear.easeIn);
-			UIObjectAnimationExtensions.alphaFromTo(botones[3], 0.15f, 1, 0, Easing.Linear.easeIn);
-			UIObjectAnimationExtensions.alphaFromTo(botones[4], 0.15f, 1, 0, Easing.Linear.easeIn);
-			UIObjectAnimationExtensions.alphaFromTo(botones[5], 0.15f, 1, 0, Easing.Linear.easeIn);
-			UIObjectAnimationExtensions.alphaFromTo(botones[6], 0.15f, 1, 0, Easing.Linear.easeIn);
-			UIObjectAnimationExtensions.alphaFromTo(botonesNumeros[0], 0.15f, 1, 0, Easing.Linear.easeIn);
-			UIObjectAnimationExtensions.alphaFromTo(botonesNumeros[1], 0.15f, 1, 0, Easing.Linear.easeIn);
-			UIObjectAnimationExtensions.alphaFromTo(botonesNumeros[2], 0.15f, 1, 0, Easing.Linear.easeIn);
-			UIObjectAnimationExtensions.alphaFromTo(botonesNumeros[3], 0.15f, 1, 0, Easing.Linear.easeIn);
-			UIObjectAnimationExtensions.alphaFromTo(botonesNumeros[4], 0.15f, 1, 0, Easing.Linear.easeIn);
-			UIObjectAnimationExtensions.alphaFromTo(botonesNumeros[5], 0.15f, 1, 0, Easing.Linear.easeIn);
-			UIObjectAnimationExtensions.alphaFromTo(botonesNumeros[6], 0.15f, 1, 0, Easing.Linear.easeIn);
-			{
-				for (int i = 0; i < (maxBotonesPagina * 3); i++) {
-					UIObjectAnimationExtensions.alphaFromTo(botonesNumerosScore[i], 0.15f, 1, 0, Easing.Linear.easeIn);
-				}
+			botones[0].alphaFromTo(0.15f, 1, 0, Easing.Linear.easeIn);
+			botones[1].alphaFromTo(0.15f, 1, 0, Easing.Linear.easeIn);
+			botones[2].alphaFromTo(0.15f, 1, 0, Easing.Linear.easeIn);
+			botones[3].alphaFromTo(0.15f, 1, 0, Easing.Linear.easeIn);
+			botones[4].alphaFromTo(0.15f, 1, 0, Easing.Linear.easeIn);
+			botones[5].alphaFromTo(0.15f, 1, 0, Easing.Linear.easeIn);
+			botones[6].alphaFromTo(0.15f, 1, 0, Easing.Linear.easeIn);
+			botonesNumeros[0].alphaFromTo(0.15f, 1, 0, Easing.Linear.easeIn);
+			botonesNumeros[1].alphaFromTo(0.15f, 1, 0, Easing.Linear.easeIn);
+			botonesNumeros[2].alphaFromTo(0.15f, 1, 0, Easing.Linear.easeIn);
+			botonesNumeros[3].alphaFromTo(0.15f, 1, 0, Easing.Linear.easeIn);
+			botonesNumeros[4].alphaFromTo(0.15f, 1, 0, Easing.Linear.easeIn);
+			botonesNumeros[5].alphaFromTo(0.15f, 1, 0, Easing.Linear.easeIn);
+			botonesNumeros[6].alphaFromTo(0.15f, 1, 0, Easing.Linear.easeIn);
+			for (int i = 0; i < (maxBotonesPagina * 3); i++) {
+				botonesNumerosScore[i].alphaFromTo(0.15f, 1, 0, Easing.Linear.easeIn);
 			}
-			{
-				for (int i = 0; i < maxBotonesPagina; i++) {
-					UIObjectAnimationExtensions.alphaFromTo(botonesNumerosScorePoints[i], 0.15f, 1, 0, Easing.Linear.easeIn);
-				}
+			for (int i = 0; i < maxBotonesPagina; i++) {
+				botonesNumerosScorePoints[i].alphaFromTo(0.15f, 1, 0, Easing.Linear.easeIn);
 			}
 		}
 	}
@@ -286,17 +265,17 @@ public class MenuSeleccion : MonoBehaviour
 		if ( !(((bool)innAppPurchases[paginaActual])) ) {
 			botonComprarFullVersion.hidden = false;
 			botonComprarFullVersionTexto.hidden = false;
-			UIObjectAnimationExtensions.alphaFromTo(botonComprarFullVersion, 0.15f, 0, 1, Easing.Linear.easeIn);
-			UIObjectAnimationExtensions.alphaFromTo(botonComprarFullVersionTexto, 0.15f, 0, 1, Easing.Linear.easeIn);
+			botonComprarFullVersion.alphaFromTo(0.15f, 0, 1, Easing.Linear.easeIn);
+			botonComprarFullVersionTexto.alphaFromTo(0.15f, 0, 1, Easing.Linear.easeIn);
 		}
 		else {
-			UIObjectAnimationExtensions.alphaFromTo(botones[0], 0.15f, 0, 1, Easing.Linear.easeIn);
-			UIObjectAnimationExtensions.alphaFromTo(botones[1], 0.15f, 0, 1, Easing.Linear.easeIn);
-			UIObjectAnimationExtensions.alphaFromTo(botones[2], 0.15f, 0, 1, Easing.Linear.easeIn);
-			UIObjectAnimationExtensions.alphaFromTo(botones[3], 0.15f, 0, 1, Easing.Linear.easeIn);
-			UIObjectAnimationExtensions.alphaFromTo(botones[4], 0.15f, 0, 1, Easing.Linear.easeIn);
-			UIObjectAnimationExtensions.alphaFromTo(botones[5], 0.15f, 0, 1, Easing.Linear.easeIn);
-			UIObjectAnimationExtensions.alphaFromTo(botones[6], 0.15f, 0, 1, Easing.Linear.easeIn);
+			botones[0].alphaFromTo(0.15f, 0, 1, Easing.Linear.easeIn);
+			botones[1].alphaFromTo(0.15f, 0, 1, Easing.Linear.easeIn);
+			botones[2].alphaFromTo(0.15f, 0, 1, Easing.Linear.easeIn);
+			botones[3].alphaFromTo(0.15f, 0, 1, Easing.Linear.easeIn);
+			botones[4].alphaFromTo(0.15f, 0, 1, Easing.Linear.easeIn);
+			botones[5].alphaFromTo(0.15f, 0, 1, Easing.Linear.easeIn);
+			botones[6].alphaFromTo(0.15f, 0, 1, Easing.Linear.easeIn);
 			botones[0].value = 1;
 			botones[0].onTouchDown += new System.Action<UIButton>(this.OnBotonLoadLevel);
 			botones[1].value = 2;
@@ -311,13 +290,13 @@ public class MenuSeleccion : MonoBehaviour
 			botones[5].onTouchDown += new System.Action<UIButton>(this.OnBotonLoadLevel);
 			botones[6].value = 7;
 			botones[6].onTouchDown += new System.Action<UIButton>(this.OnBotonLoadLevel);
-			UIObjectAnimationExtensions.alphaFromTo(botonesNumeros[0], 0.15f, 0, 1, Easing.Linear.easeIn);
-			UIObjectAnimationExtensions.alphaFromTo(botonesNumeros[1], 0.15f, 0, 1, Easing.Linear.easeIn);
-			UIObjectAnimationExtensions.alphaFromTo(botonesNumeros[2], 0.15f, 0, 1, Easing.Linear.easeIn);
-			UIObjectAnimationExtensions.alphaFromTo(botonesNumeros[3], 0.15f, 0, 1, Easing.Linear.easeIn);
-			UIObjectAnimationExtensions.alphaFromTo(botonesNumeros[4], 0.15f, 0, 1, Easing.Linear.easeIn);
-			UIObjectAnimationExtensions.alphaFromTo(botonesNumeros[5], 0.15f, 0, 1, Easing.Linear.easeIn);
-			UIObjectAnimationExtensions.alphaFromTo(botonesNumeros[6], 0.15f, 0, 1, Easing.Linear.easeIn);
+			botonesNumeros[0].alphaFromTo(0.15f, 0, 1, Easing.Linear.easeIn);
+			botonesNumeros[1].alphaFromTo(0.15f, 0, 1, Easing.Linear.easeIn);
+			botonesNumeros[2].alphaFromTo(0.15f, 0, 1, Easing.Linear.easeIn);
+			botonesNumeros[3].alphaFromTo(0.15f, 0, 1, Easing.Linear.easeIn);
+			botonesNumeros[4].alphaFromTo(0.15f, 0, 1, Easing.Linear.easeIn);
+			botonesNumeros[5].alphaFromTo(0.15f, 0, 1, Easing.Linear.easeIn);
+			botonesNumeros[6].alphaFromTo(0.15f, 0, 1, Easing.Linear.easeIn);
 			botonesNumeros[0].value = 1;
 			botonesNumeros[0].onTouchDown += new System.Action<UIButton>(this.OnBotonLoadLevel);
 			botonesNumeros[1].value = 2;
@@ -332,19 +311,15 @@ public class MenuSeleccion : MonoBehaviour
 			botonesNumeros[5].onTouchDown += new System.Action<UIButton>(this.OnBotonLoadLevel);
 			botonesNumeros[6].value = 7;
 			botonesNumeros[6].onTouchDown += new System.Action<UIButton>(this.OnBotonLoadLevel);
-			{
-				for (int i = 0; i < (maxBotonesPagina * 3); i++) {
-					UIObjectAnimationExtensions.alphaFromTo(botonesNumerosScore[i], 0.15f, 0, 1, Easing.Linear.easeIn);
-					botonesNumerosScore[i].hidden = false;
-				}
+			for (int i = 0; i < (maxBotonesPagina * 3); i++) {
+				botonesNumerosScore[i].alphaFromTo(0.15f, 0, 1, Easing.Linear.easeIn);
+				botonesNumerosScore[i].hidden = false;
 			}
-			{
-				for (int i = 0; i < maxBotonesPagina; i++) {
-					UIObjectAnimationExtensions.alphaFromTo(botonesNumerosScorePoints[i], 0.15f, 0, 1, Easing.Linear.easeIn);
-					botonesNumerosScorePoints[i].hidden = false;
-					botones[i].hidden = false;
-					botonesNumeros[i].hidden = false;
-				}
+			for (int i = 0; i < maxBotonesPagina; i++) {
+				botonesNumerosScorePoints[i].alphaFromTo(0.15f, 0, 1, Easing.Linear.easeIn);
+				botonesNumerosScorePoints[i].hidden = false;
+				botones[i].hidden = false;
+				botonesNumeros[i].hidden = false;
 			}
 		}
 	}
@@ -377,7 +352,7 @@ public class MenuSeleccion : MonoBehaviour
 				break;
 			}
 		}
-		if ( !(RuntimeServices.EqualityOperator(botones[0], null)) ) {
+		if ( botones[0] != null ) {
 			botones[0].destroy();
 			botones[1].destroy();
 			botones[2].destroy();
@@ -389,20 +364,20 @@ public class MenuSeleccion : MonoBehaviour
 		else {
 			constructor = true;
 		}
-		botones[0] = UIButton.create(atlasToolkit, System.String.Concat(System.String.Concat("nivel_", nombreIsla), ".png"), System.String.Concat(System.String.Concat("nivel_", nombreIsla), ".png"), 0, 0, 0);
-		((IPositionable)botones[0]).positionFromTopLeft(0.53f, 0.09f);
-		botones[1] = UIButton.create(atlasToolkit, System.String.Concat(System.String.Concat("nivel_", nombreIsla), ".png"), System.String.Concat(System.String.Concat("nivel_", nombreIsla), ".png"), 0, 0, 0);
-		((IPositionable)botones[1]).positionFromTopLeft(0.53f, 0.21f);
-		botones[2] = UIButton.create(atlasToolkit, System.String.Concat(System.String.Concat("nivel_", nombreIsla), ".png"), System.String.Concat(System.String.Concat("nivel_", nombreIsla), ".png"), 0, 0, 0);
-		((IPositionable)botones[2]).positionFromTopLeft(0.53f, 0.33f);
-		botones[3] = UIButton.create(atlasToolkit, System.String.Concat(System.String.Concat("nivel_", nombreIsla), ".png"), System.String.Concat(System.String.Concat("nivel_", nombreIsla), ".png"), 0, 0, 0);
-		((IPositionable)botones[3]).positionFromTopLeft(0.53f, 0.45f);
-		botones[4] = UIButton.create(atlasToolkit, System.String.Concat(System.String.Concat("nivel_", nombreIsla), ".png"), System.String.Concat(System.String.Concat("nivel_", nombreIsla), ".png"), 0, 0, 0);
-		((IPositionable)botones[4]).positionFromTopLeft(0.53f, 0.57f);
-		botones[5] = UIButton.create(atlasToolkit, System.String.Concat(System.String.Concat("nivel_", nombreIsla), ".png"), System.String.Concat(System.String.Concat("nivel_", nombreIsla), ".png"), 0, 0, 0);
-		((IPositionable)botones[5]).positionFromTopLeft(0.53f, 0.69f);
-		botones[6] = UIButton.create(atlasToolkit, System.String.Concat(System.String.Concat("nivel_", nombreIsla), ".png"), System.String.Concat(System.String.Concat("nivel_", nombreIsla), ".png"), 0, 0, 0);
-		((IPositionable)botones[6]).positionFromTopLeft(0.53f, 0.81f);
+		botones[0] = UIButton.create(atlasToolkit, "nivel_" + nombreIsla + ".png", "nivel_" + nombreIsla + ".png", 0, 0, 0);
+		botones[0].positionFromTopLeft(0.53f, 0.09f);
+		botones[1] = UIButton.create(atlasToolkit, "nivel_" + nombreIsla + ".png", "nivel_" + nombreIsla + ".png", 0, 0, 0);
+		botones[1].positionFromTopLeft(0.53f, 0.21f);
+		botones[2] = UIButton.create(atlasToolkit, "nivel_" + nombreIsla + ".png", "nivel_" + nombreIsla + ".png", 0, 0, 0);
+		botones[2].positionFromTopLeft(0.53f, 0.33f);
+		botones[3] = UIButton.create(atlasToolkit, "nivel_" + nombreIsla + ".png", "nivel_" + nombreIsla + ".png", 0, 0, 0);
+		botones[3].positionFromTopLeft(0.53f, 0.45f);
+		botones[4] = UIButton.create(atlasToolkit, "nivel_" + nombreIsla + ".png", "nivel_" + nombreIsla + ".png", 0, 0, 0);
+		botones[4].positionFromTopLeft(0.53f, 0.57f);
+		botones[5] = UIButton.create(atlasToolkit, "nivel_" + nombreIsla + ".png", "nivel_" + nombreIsla + ".png", 0, 0, 0);
+		botones[5].positionFromTopLeft(0.53f, 0.69f);
+		botones[6] = UIButton.create(atlasToolkit, "nivel_" + nombreIsla + ".png", "nivel_" + nombreIsla + ".png", 0, 0, 0);
+		botones[6].positionFromTopLeft(0.53f, 0.81f);
 		if ( !(constructor) ) {
 			DestruirScoreBoton();
 			DestruirNumerosBotones();
@@ -411,22 +386,20 @@ public class MenuSeleccion : MonoBehaviour
 		int j = 0;
 		System.String estado = System.String.Empty;
 		for (j = 0; j < maxBotonesPagina; j++) {
-			if ( !(((bool)xmlStarter.niveles[(j + paginaActual * maxBotonesPagina)])) ) {
+			if ( !(xmlStarter.niveles[(j + paginaActual * maxBotonesPagina)]) ) {
 				estado = "candado";
 			}
 			else {
-				estado = System.String.Concat((object)((j + 1)), string.Empty);
+				estado = (j + 1).ToString();
 			}
-			botonesNumeros[j] = UIButton.create(atlasToolkit, System.String.Concat(estado, ".png"), System.String.Concat(estado, ".png"), 0, 0, -1);
-			((IPositionable)botonesNumeros[j]).positionFromTopLeft(0.53f, desplazamientoY);
-			CambiarPosicionX(botonesNumeros[j], ((UISprite)botonesNumeros[j]).position.x + (((UISprite)botones[j]).width / 2 - ((UISprite)botonesNumeros[j]).width / 2));
-			CambiarPosicionY(botonesNumeros[j], ((UISprite)botonesNumeros[j]).position.y - (((UISprite)botones[j]).height / 2 - ((UISprite)botonesNumeros[j]).height / 2 - 10));
+			botonesNumeros[j] = UIButton.create(atlasToolkit, estado + ".png", estado + ".png", 0, 0, -1);
+			botonesNumeros[j].positionFromTopLeft(0.53f, desplazamientoY);
+			CambiarPosicionX(botonesNumeros[j], botonesNumeros[j].position.x + (botones[j].width / 2 - botonesNumeros[j].width / 2));
+			CambiarPosicionY(botonesNumeros[j], botonesNumeros[j].position.y - (botones[j].height / 2 - botonesNumeros[j].height / 2 - 10));
 			desplazamientoY = desplazamientoY + 0.12f;
 		}
-		j = 0;
-		while ( j < maxBotonesPagina ) {
+		for (j = 0; j < maxBotonesPagina; j++) {
 			ConstruirScoreBoton(j + 1 + maxBotonesPagina * paginaActual, j + 1);
-			j++;
 		}
 	}
 	
@@ -436,12 +409,12 @@ public class MenuSeleccion : MonoBehaviour
 		}
 		if ( moviendo ) {
 			if ( !(Mathf.Abs(acumuladoMovimiento.x) > sensibilidadWipe) ) {
-				if ( !(((bool)input.pulsado)) && !(((bool)revertir)) ) {
+				if ( !input.pulsado && !revertir ) {
 					revertir = true;
 					RevertirMovimiento();
 				}
 			}
-			else if ( !(guiPulsado) && moviendo && !(((bool)terminar)) ) {
+			else if ( !guiPulsado && moviendo && !terminar ) {
 				terminar = true;
 				TerminarMovimiento();
 				OcultarBotones();
@@ -456,15 +429,15 @@ public class MenuSeleccion : MonoBehaviour
 				terminar = false;
 				moviendo = false;
 				acumuladoMovimiento = Vector2.zero;
-				paginaActual += -direccion;
+				paginaActual -= direccion;
 				ConstruirBotones();
 				MostrarBotones();
 				botonVolverMenuPrincipal.hidden = false;
 				ConstruirPuntosPaginas();
 			}
 		}
-		if ( ((bool)input.pulsado) && input.inputPhase == InputPhase.Moved && !(guiPulsado) && !(((bool)revertir)) && !(((bool)terminar)) ) {
-			if ( !(((bool)moviendo)) ) {
+		if ( input.pulsado && input.inputPhase == InputPhase.Moved && !guiPulsado && !revertir && !terminar ) {
+			if ( !moviendo ) {
 				moviendo = true;
 				acumuladoMovimiento = Vector2.zero;
 			}
@@ -475,17 +448,15 @@ public class MenuSeleccion : MonoBehaviour
 	}
 	
 	public virtual void MoverPagina() {
-		int i;
-		if ( RuntimeServices.Equals(paginas, null) ) {
+		if ( paginas == null ) {
 			return;
 		}
 		botonVolverMenuPrincipal.hidden = true;
-		i = 0;
-		while ( i < maxObjetosPagina ) {
-			if ( !(RuntimeServices.EqualityOperator(paginas[paginaActual, i], null)) ) {
+		for (int i = 0; i < maxObjetosPagina; i++) {
+			if ( paginas[paginaActual, i] != null ) {
 				acumuladoMovimiento.x = acumuladoMovimiento.x + input.deltaPosition.x;
 				direccion = (int)(Mathf.Sign(acumuladoMovimiento.x));
-				if ( ((bool)EnLimites()) ) {
+				if ( EnLimites() ) {
 					botonVolverMenuPrincipal.hidden = false;
 					moviendo = false;
 					break;
@@ -495,54 +466,41 @@ public class MenuSeleccion : MonoBehaviour
 			else {
 				break;
 			}
-			i++;
 		}
 	}
 	
 	public virtual void TerminarMovimiento() {
-		{
-			int i = 0;
-			while ( i < maxObjetosPagina ) {
-				if ( !(RuntimeServices.EqualityOperator(paginas[paginaActual, i], null)) ) {
-					UIObjectAnimationExtensions.positionTo(paginas[paginaActual, i], 0.5f, (Vector3)(((Vector2)(posicionesObjetosIniciales[paginaActual, i] + (((float)direccion) * new Vector2((sizeScreenX), 0))))), Easing.Linear.easeIn);
-				}
-				else {
-					break;
-				}
-				i++;
+		for (int i = 0; i < maxObjetosPagina; i++) {
+			if ( paginas[paginaActual, i] != null ) {
+				paginas[paginaActual, i].positionTo(0.5f, (Vector3)(posicionesObjetosIniciales[paginaActual, i] + direccion * new Vector2(sizeScreenX, 0)), Easing.Linear.easeIn);
+			}
+			else {
+				break;
 			}
 		}
-		{
-			int i = 0;
-			while ( i < maxObjetosPagina ) {
-				if ( !(RuntimeServices.EqualityOperator(paginas[paginaActual + -direccion, i], null)) ) {
-					UIObjectAnimationExtensions.positionTo(paginas[paginaActual + -direccion, i], 0.5f, paginas[paginaActual + -direccion, i].position + (Vector3)(((Vector2)((((float)direccion) * new Vector2((sizeScreenX), 0))))), Easing.Linear.easeIn);
-				}
-				else {
-					break;
-				}
-				i++;
+		for (int i = 0; i < maxObjetosPagina; i++) {
+			if ( paginas[paginaActual - direccion, i] != null ) {
+				paginas[paginaActual - direccion, i].positionTo(0.5f, paginas[paginaActual - direccion, i].position + (Vector3)(direccion * new Vector2(sizeScreenX, 0)), Easing.Linear.easeIn);
+			}
+			else {
+				break;
 			}
 		}
 		tiempoAnimacion = Time.time;
 	}
 	
 	public virtual void RevertirMovimiento() {
-		if ( ((bool)EnLimites()) || acumuladoMovimiento.x == 0 ) {
+		if ( EnLimites() || acumuladoMovimiento.x == 0 ) {
 			moviendo = false;
 			revertir = false;
 		}
 		else {
-			{
-				int i = 0;
-				while ( i < maxObjetosPagina ) {
-					if ( !(RuntimeServices.EqualityOperator(paginas[paginaActual, i], null)) ) {
-						UIObjectAnimationExtensions.positionTo(paginas[paginaActual, i], 0.5f, (Vector3)(((Vector2)(posicionesObjetosIniciales[paginaActual, i]))), Easing.Linear.easeIn);
-					}
-					else {
-						return;
-					}
-					i++;
+			for (int i = 0; i < maxObjetosPagina; i++) {
+				if ( paginas[paginaActual, i] != null ) {
+					paginas[paginaActual, i].positionTo(0.5f, (Vector3)posicionesObjetosIniciales[paginaActual, i], Easing.Linear.easeIn);
+				}
+				else {
+					return;
 				}
 			}
 			tiempoAnimacion = Time.time;
@@ -558,7 +516,7 @@ public class MenuSeleccion : MonoBehaviour
 	}
 	
 	public virtual bool EnLimites() {
-		return (paginaActual + 1 == maxPaginas && direccion == -1 || paginaActual == 0 && direccion == 1 ? 1 : 0) != 0;
+		return paginaActual + 1 == maxPaginas && direccion == -1 || paginaActual == 0 && direccion == 1;
 	}
 	
 	public virtual void DestruirNumerosBotones() {
@@ -568,28 +526,24 @@ public class MenuSeleccion : MonoBehaviour
 	}
 	
 	public virtual void DestruirScoreBoton() {
-		{
-			for (int i = 0; i < (maxBotonesPagina * 3); i++) {
-				botonesNumerosScore[i].destroy();
-			}
+		for (int i = 0; i < (maxBotonesPagina * 3); i++) {
+			botonesNumerosScore[i].destroy();
 		}
-		{
-			for (int i = 0; i < maxBotonesPagina; i++) {
-				botonesNumerosScorePoints[i].hidden = true;
-			}
+		for (int i = 0; i < maxBotonesPagina; i++) {
+			botonesNumerosScorePoints[i].hidden = true;
 		}
 	}
 	
 	public virtual void ConstruirScoreBoton(int nivel, int nivelInterno) {
-		int[] numeros = FormatStringToNumbers(((System.String)xmlStarter.scores[(nivel - 1)]));
+		int[] numeros = FormatStringToNumbers(xmlStarter.scores[(nivel - 1)]);
 		int offset = numeros.Length;
 		int separador = 38;
 		for (int i = 0; i < 3; i++) {
 			if ( i == 2 ) {
-				if ( RuntimeServices.EqualityOperator(botonesNumerosScorePoints[(nivelInterno - 1)], null) ) {
+				if ( botonesNumerosScorePoints[(nivelInterno - 1)] == null ) {
 					botonesNumerosScorePoints[(nivelInterno - 1)] = UIButton.create(atlasToolkit, "pts.png", "pts.png", 0, 0, -1);
-					CambiarPosicionX(botonesNumerosScorePoints[(nivelInterno - 1)], ((UISprite)botones[(nivelInterno - 1)]).position.x + separador + 16);
-					CambiarPosicionY(botonesNumerosScorePoints[(nivelInterno - 1)], ((UISprite)botones[(nivelInterno - 1)]).position.y - 98);
+					CambiarPosicionX(botonesNumerosScorePoints[(nivelInterno - 1)], botones[(nivelInterno - 1)].position.x + separador + 16);
+					CambiarPosicionY(botonesNumerosScorePoints[(nivelInterno - 1)], botones[(nivelInterno - 1)].position.y - 98);
 				}
 				else {
 					botonesNumerosScorePoints[(nivelInterno - 1)].hidden = false;
@@ -597,13 +551,13 @@ public class MenuSeleccion : MonoBehaviour
 			}
 			if ( offset == 0 ) {
 				botonesNumerosScore[(nivelInterno * 3 - (1 + i))] = UIButton.create(atlasToolkit, "0p.png", "0p.png", 0, 0, -1);
-				CambiarPosicionX(botonesNumerosScore[(nivelInterno * 3 - (1 + i))], ((UISprite)botones[(nivelInterno - 1)]).position.x - i * 12 + separador);
-				CambiarPosicionY(botonesNumerosScore[(nivelInterno * 3 - (1 + i))], ((UISprite)botones[(nivelInterno - 1)]).position.y - 98);
+				CambiarPosicionX(botonesNumerosScore[(nivelInterno * 3 - (1 + i))], botones[(nivelInterno - 1)].position.x - i * 12 + separador);
+				CambiarPosicionY(botonesNumerosScore[(nivelInterno * 3 - (1 + i))], botones[(nivelInterno - 1)].position.y - 98);
 			}
 			else {
-				botonesNumerosScore[(nivelInterno * 3 - (1 + i))] = UIButton.create(atlasToolkit, System.String.Concat(numeros[(offset - 1)], "p.png"), System.String.Concat(numeros[(offset - 1)], "p.png"), 0, 0, -1);
-				CambiarPosicionX(botonesNumerosScore[(nivelInterno * 3 - (1 + i))], ((UISprite)botones[(nivelInterno - 1)]).position.x - i * 12 + separador);
-				CambiarPosicionY(botonesNumerosScore[(nivelInterno * 3 - (1 + i))], ((UISprite)botones[(nivelInterno - 1)]).position.y - 98);
+				botonesNumerosScore[(nivelInterno * 3 - (1 + i))] = UIButton.create(atlasToolkit, numeros[(offset - 1)] + "p.png", numeros[(offset - 1)] + "p.png", 0, 0, -1);
+				CambiarPosicionX(botonesNumerosScore[(nivelInterno * 3 - (1 + i))], botones[(nivelInterno - 1)].position.x - i * 12 + separador);
+				CambiarPosicionY(botonesNumerosScore[(nivelInterno * 3 - (1 + i))], botones[(nivelInterno - 1)].position.y - 98);
 				offset--;
 			}
 		}
@@ -612,17 +566,15 @@ public class MenuSeleccion : MonoBehaviour
 	public virtual void ConstruirPuntosPaginas() {
 		int offset = maxPaginas / 2 * 30;
 		int paso = 0;
-		if ( RuntimeServices.Equals(paginas, null) ) {
+		if ( paginas == null ) {
 			paginado = new UISprite[maxPaginas];
 		}
 		else {
-			{
-				for (int j = 0; j < maxPaginas; j++) {
-					if ( paginado.Length == j ) {
-						break;
-					}
-					paginado[j].destroy();
+			for (int j = 0; j < maxPaginas; j++) {
+				if ( paginado.Length == j ) {
+					break;
 				}
+				paginado[j].destroy();
 			}
 			paginado = new UISprite[maxPaginas];
 		}
@@ -633,7 +585,7 @@ public class MenuSeleccion : MonoBehaviour
 			else {
 				paginado[i] = atlasToolkit.addSprite("pagina.png", 0, 0, 20);
 			}
-			((IPositionable)paginado[i]).pixelsFromBottomLeft(10, Screen.width / 2 - offset + paso);
+			paginado[i].pixelsFromBottomLeft(10, Screen.width / 2 - offset + paso);
 			paso = paso + 35;
 		}
 	}
@@ -642,21 +594,19 @@ public class MenuSeleccion : MonoBehaviour
 		if ( !(((bool)innAppPurchases[paginaActual])) ) {
 			return;
 		}
-		if ( !(cargandoLevel) && ((bool)xmlStarter.niveles[(sender.value - 1 + paginaActual * maxBotonesPagina)]) ) {
+		if ( !cargandoLevel && xmlStarter.niveles[(sender.value - 1 + paginaActual * maxBotonesPagina)] ) {
 			cargandoLevel = true;
 			UISprite negro = menuPrincipal.atlasToolkit.addSprite("pixel_creditos.png", 0, 0, 20);
 			negro.setSize(Screen.width, Screen.height);
-			UIObjectAnimationExtensions.alphaFromTo(negro, 0.15f, 0, 1, Easing.Linear.easeIn);
-			UISprite boton = menuPrincipal.atlasToolkit.addSprite(System.String.Concat(idioma, "_loading.png"), 0, 0, 20);
-			((IPositionable)boton).positionCenter();
-			UIObjectAnimationExtensions.alphaFromTo(boton, 0.15f, 0, 1, Easing.Linear.easeIn);
-			UIObjectAnimationExtensions.alphaFromTo(paginas[paginaActual, 0], 0.15f, 1, 0, Easing.Linear.easeIn);
-			UIObjectAnimationExtensions.alphaFromTo(botonVolverMenuPrincipal, 0.15f, 1, 0, Easing.Linear.easeIn);
+			negro.alphaFromTo(0.15f, 0, 1, Easing.Linear.easeIn);
+			UISprite boton = menuPrincipal.atlasToolkit.addSprite(idioma + "_loading.png", 0, 0, 20);
+			boton.positionCenter();
+			boton.alphaFromTo(0.15f, 0, 1, Easing.Linear.easeIn);
+			paginas[paginaActual, 0].alphaFromTo(0.15f, 1, 0, Easing.Linear.easeIn);
+			botonVolverMenuPrincipal.alphaFromTo(0.15f, 1, 0, Easing.Linear.easeIn);
 			OcultarBotones();
-			{
-				for (int i = 0; i < maxPaginas; i++) {
-					UIObjectAnimationExtensions.alphaFromTo(paginado[i], 0.15f, 1, 0, Easing.Linear.easeIn);
-				}
+			for (int i = 0; i < maxPaginas; i++) {
+				paginado[i].alphaFromTo(0.15f, 1, 0, Easing.Linear.easeIn);
 			}
 			StartCoroutine_Auto(CargarNivel(sender.value + paginaActual * maxBotonesPagina + margenInicioLevelsInterno));
 		}
@@ -671,12 +621,10 @@ public class MenuSeleccion : MonoBehaviour
 	
 	public virtual int[] FormatStringToNumbers(System.String str) {
 		int[] numeros = new int[str.Length];
-		{
-			for (int i = 0; i < str.Length; i++) {
-				numeros[i] = System.Int32.Parse(((System.String)str.Substring(i, 1)));
-			}
+		for (int i = 0; i < str.Length; i++) {
+			numeros[i] = System.Int32.Parse(str.Substring(i, 1));
 		}
-		return (int[])numeros;
+		return numeros;
 	}
 	
 	public virtual void ComprobarMundosActivos() {
@@ -714,13 +662,13 @@ public class MenuSeleccion : MonoBehaviour
 		paginaActual = 0;
 		EliminarTodo();
 		bloqueo = false;
-		((MonoBehaviour)menuPrincipal).enabled = false;
+		menuPrincipal.enabled = false;
 		menuPrincipal.MostrarMenuPrincipal();
-		((MonoBehaviour)this).enabled = false;
+		enabled = false;
 	}
 	
 	public virtual void OnBotonPurchaseFullMenuPrincipal() {
-		if ( RuntimeServices.EqualityOperator(paginas, null) ) {
+		if ( paginas == null ) {
 			return;
 		}
 		moviendo = false;
@@ -733,19 +681,15 @@ public class MenuSeleccion : MonoBehaviour
 	}
 	
 	public virtual void OnListado(System.String signedData, System.String signature) {
-		Debug.Log(System.String.Concat(System.String.Concat(System.String.Concat("purchaseSignatureVerifiedEvent. signedData: ", signedData), ", signature: "), signature));
+		Debug.Log("purchaseSignatureVerifiedEvent. signedData: " + signedData + ", signature: " + signature);
 	}
 	
 	public virtual void EliminarTodo() {
-		int j = 0;
-		while ( j < maxPaginas ) {
+		for (int j = 0; j < maxPaginas; j++) {
 			paginado[j].destroy();
-			j++;
 		}
-		{
-			for (int i = 0; i < maxPaginas; i++) {
-				((UIButton)paginas[i, 0]).destroy();
-			}
+		for (int i = 0; i < maxPaginas; i++) {
+			((UIButton)paginas[i, 0]).destroy();
 		}
 		paginas = null;
 		DestruirScoreBoton();
