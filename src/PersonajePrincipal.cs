@@ -16,7 +16,7 @@ public class PersonajePrincipal : MonoBehaviour
 	private CamaraControl camaraControl;
 	public Array objetosEscenarioTocando = new Array();
 	public GUI_seleccionpieza botonPlay;
-	public Vector3 posicionInicialBola = new Vector3((float)-17, 9.345392f, (float)0);
+	public Vector3 posicionInicialBola = new Vector3(-17, 9.345392f, 0);
 	public bool parar;
 	public string animacion = "parado";
 	private SpritePersonaje spritePersonaje;
@@ -36,14 +36,14 @@ public class PersonajePrincipal : MonoBehaviour
 	    posicionInicialBola = this.transform.position;
 	    this.camaraControl = ((CamaraControl)(UnityEngine.Camera.main.GetComponent("CamaraControl")));
 	    this.maxCamaraMovimientoX = this.camaraControl.MaxDer_X;
-	    this.spritePersonaje = ((SpritePersonaje)this.gameObject.gameObject.GetComponent(typeof(SpritePersonaje)));
+	    this.spritePersonaje = ((SpritePersonaje)this.gameObject.GetComponent(typeof(SpritePersonaje)));
 	    this.iniOffSet = this.renderer.material.mainTextureOffset;
 	}
 	
 	public virtual void FixedUpdate()
 	{
 	    CaparMaximaFuerza();
-	    if( !(((Behaviour)this.constantForce).enabled) && ! muerto )
+	    if( !(this.constantForce.enabled) && ! muerto )
 	    {
 	        animacion = "parado";
 	    }
@@ -86,14 +86,14 @@ public class PersonajePrincipal : MonoBehaviour
 	
 	    if( tocandoSuelo && ! parar )
 	    {
-	        if( !(((Behaviour)this.constantForce).enabled) && botonPlay.pulsada && !( parar ) )
+	        if( !(this.constantForce.enabled) && botonPlay.pulsada && !( parar ) )
 	        {
-	            ((Behaviour)this.constantForce).enabled = true;
+	            this.constantForce.enabled = true;
 	        }
 	    }
 	    else
 	    {
-	        ((Behaviour)this.constantForce).enabled = false;
+	        this.constantForce.enabled = false;
 	    }
 	
 	   GestorSonidos();
@@ -159,11 +159,11 @@ public class PersonajePrincipal : MonoBehaviour
 	    this.muerto_Muelle = false;
 	    tocandoSuelo = true;
 	    this.transform.position = this.posicionInicialBola;
-	    ((Behaviour)this.constantForce).enabled = false;
-	    this.rigidbody.velocity = new Vector3((float)0, (float)0, (float)0);
-	    ((Rigidbody)this.rigidbody).angularVelocity = new Vector3((float)0, (float)0, (float)0);
-	    var hola = ((MeshRenderer)(MeshRenderer)this.GetComponent(typeof(MeshRenderer)));
-	    hola.material = materialVida;
+	    this.constantForce.enabled = false;
+	    this.rigidbody.velocity = Vector3.zero;
+	    this.rigidbody.angularVelocity = Vector3.zero;
+	    var meshRenderer = (MeshRenderer)this.GetComponent(typeof(MeshRenderer));
+	    meshRenderer.material = materialVida;
 	    alturaInicioCaida = (int)posicionInicialBola.y;
 	    botonPlay.pulsada = false;
 	    ((CamaraControl)gestorSonidos.gameObject.GetComponent(typeof(CamaraControl))).DobleClick();
@@ -181,11 +181,11 @@ public class PersonajePrincipal : MonoBehaviour
 	    muerto = false;
 	    this.muerto_Muelle = false;
 	    tocandoSuelo = true;
-	    ((Behaviour)this.constantForce).enabled = false;
-	    this.rigidbody.velocity = new Vector3((float)0, (float)0, (float)0);
-	    ((Rigidbody)this.rigidbody).angularVelocity = new Vector3((float)0, (float)0, (float)0);
-	    var hola = ((MeshRenderer)(MeshRenderer)this.GetComponent(typeof(MeshRenderer)));
-	    hola.material = materialVida;
+	    this.constantForce.enabled = false;
+	    this.rigidbody.velocity = Vector3.zero;
+	    this.rigidbody.angularVelocity = Vector3.zero;
+	    var meshRenderer = (MeshRenderer)this.GetComponent(typeof(MeshRenderer));
+	    meshRenderer.material = materialVida;
 	    alturaInicioCaida = (int)posicionInicialBola.y;
 	    sonidoMuerteHecho = false;
 	   spritePersonaje.enabled = true;
@@ -200,13 +200,13 @@ public class PersonajePrincipal : MonoBehaviour
 	    this.parar = true;
 	    muerto_Muelle = true;
 	    this.animacion = "muerto";
-	    ((Behaviour)this.constantForce).enabled = false;
-	    this.rigidbody.velocity = new Vector3((float)0, (float)0, (float)0);
-	    ((Rigidbody)this.rigidbody).angularVelocity = new Vector3((float)0, (float)0, (float)0);
+	    this.constantForce.enabled = false;
+	    this.rigidbody.velocity = Vector3.zero;
+	    this.rigidbody.angularVelocity = Vector3.zero;
 	    
 	    if( !(sonidoMuerteHecho) && InputManager.globalData[2] != 0 )
 	    {
-	        gestorSonidos.audioReproductorEfectos.PlayOneShot(sonidos[1], (float)1);
+	        gestorSonidos.audioReproductorEfectos.PlayOneShot(sonidos[1], 1);
 	        
 	    }
 	    
@@ -224,13 +224,13 @@ public class PersonajePrincipal : MonoBehaviour
 	    this.parar = true;
 	    muerto_Muelle = true;
 	    this.animacion = "muerto";
-	    ((Behaviour)this.constantForce).enabled = false;
-	    this.rigidbody.velocity = new Vector3((float)0, (float)0, (float)0);
-	    ((Rigidbody)this.rigidbody).angularVelocity = new Vector3((float)0, (float)0, (float)0);
+	    this.constantForce.enabled = false;
+	    this.rigidbody.velocity = Vector3.zero;
+	    this.rigidbody.angularVelocity = Vector3.zero;
 	    
 	    if( !(sonidoMuerteHecho) && InputManager.globalData[2] != 0 )
 	    {
-	        gestorSonidos.audioReproductorEfectos.PlayOneShot(sonidos[4], (float)1);
+	        gestorSonidos.audioReproductorEfectos.PlayOneShot(sonidos[4], 1);
 	        
 	    }
 	    sonidoMuerteHecho = true;
@@ -242,28 +242,28 @@ public class PersonajePrincipal : MonoBehaviour
 	
 	public virtual void RespawnSinDelay()
 	{
-	    if( !(botonPlay.scriptCrearPiezas.valoresBotonesGUI[(int)0]) )
+	    if( !(botonPlay.scriptCrearPiezas.valoresBotonesGUI[0]) )
 	    {
 	        return;
 	    }
 	
 	    Vivir();
 	
-	    botonPlay.scriptCrearPiezas.valoresBotonesGUI[(int)0] = false;
+	    botonPlay.scriptCrearPiezas.valoresBotonesGUI[0] = false;
 	}
 
 	public virtual IEnumerator Respawn()
 	{
-	    yield return new WaitForSeconds((float)1);
+	    yield return new WaitForSeconds(1);
 
-	    if( !(botonPlay.scriptCrearPiezas.valoresBotonesGUI[(int)0]) )
+	    if( !(botonPlay.scriptCrearPiezas.valoresBotonesGUI[0]) )
 	    {
 	        yield break;
 	    }
 
 	    Vivir();
 
-	    botonPlay.scriptCrearPiezas.valoresBotonesGUI[(int)0] = false;
+	    botonPlay.scriptCrearPiezas.valoresBotonesGUI[0] = false;
 	}
 
 	
@@ -277,9 +277,9 @@ public class PersonajePrincipal : MonoBehaviour
 	public virtual void Parar()
 	{
 	    parar = true;
-	    ((Behaviour)this.constantForce).enabled = false;
-	    this.rigidbody.velocity = new Vector3((float)0, (float)0, (float)0);
-	    ((Rigidbody)this.rigidbody).angularVelocity = new Vector3((float)0, (float)0, (float)0);
+	    this.constantForce.enabled = false;
+	    this.rigidbody.velocity = Vector3.zero;
+	    this.rigidbody.angularVelocity = Vector3.zero;
 	}
 	
 	public virtual void GestorSonidos()
@@ -292,7 +292,7 @@ public class PersonajePrincipal : MonoBehaviour
 	            {
 	                if(contadorSinTocarSuelo > 0.2f && ultimoObjetoTocado.tag != "Muelle" && ! sonidoTocarSueloHecho && !(tiempoUltimoSonidoCaida + 1.5f >= Time.time ))
 	                {
-	                    gestorSonidos.audioReproductorEfectos.clip = sonidos[(int)0];
+	                    gestorSonidos.audioReproductorEfectos.clip = sonidos[0];
 	                    gestorSonidos.audioReproductorEfectos.Play();
 	                    sonidoTocarSueloHecho = true;
 	                    tiempoUltimoSonidoCaida = Time.time;
@@ -306,7 +306,7 @@ public class PersonajePrincipal : MonoBehaviour
 	{
 	    if(InputManager.globalData[2] != 0 )
         {
-                    gestorSonidos.audioReproductorEfectos.PlayOneShot(sonidos[2], (float)1);
+                    gestorSonidos.audioReproductorEfectos.PlayOneShot(sonidos[2], 1);
         }
 	}
 	
@@ -314,14 +314,14 @@ public class PersonajePrincipal : MonoBehaviour
 	{
 	    if(InputManager.globalData[2] != 0 )
         {
-                gestorSonidos.audioReproductorEfectos.PlayOneShot(sonidos[3], (float)1);
+                gestorSonidos.audioReproductorEfectos.PlayOneShot(sonidos[3], 1);
         }
 	}
 	
 	public virtual void CaparMaximaFuerza()
 	{
-	    ((Rigidbody)this.rigidbody).drag = (float)0;
-	    if( tocandoSuelo && !( ((Rigidbody)this.rigidbody).isKinematic ) )
+	    this.rigidbody.drag = 0;
+	    if( tocandoSuelo && !( this.rigidbody.isKinematic ) )
 	    {
 	        if( this.rigidbody.velocity.x > 9 )
 	        {
@@ -341,13 +341,13 @@ public class PersonajePrincipal : MonoBehaviour
 	    }
 	}
 	
-	public virtual int BuscarArray(System.Object array, System.Object @object)
+	public virtual int BuscarArray(System.Object array, System.Object objetoBuscado)
 	{
 	    var cont = 0;
 	
 	    foreach(GameObject objeto in (IEnumerable)array)
 	    {
-	        if( Object.ReferenceEquals(objeto, @object ))
+	        if( Object.ReferenceEquals(objeto, objetoBuscado ))
 	        {
 	            return cont;
 	        }
@@ -384,29 +384,27 @@ public class PersonajePrincipal : MonoBehaviour
 	        pulsadoPlayPrimeraVez = false;
 	        backupMovimientoAnteriorPersonaje = 0;
 	    }
-	    Camera camara = ((Camera)(((CambiarCancion)gestorSonidos)).gameObject.GetComponent(typeof(Camera)));
-	    CamaraControl camaraControl = ((CamaraControl)((Camera)camara).GetComponent(typeof(CamaraControl)));
+	    Camera camara = (Camera)gestorSonidos.gameObject.GetComponent(typeof(Camera));
+	    CamaraControl camaraControl = (CamaraControl)camara.GetComponent(typeof(CamaraControl));
 	    if( botonPlay.pulsada )
 	    {
-	        if( maxCamaraMovimientoX <= ((Camera)camara).transform.position.x || camaraControl.MaxIzq_X > ((Camera)camara).transform.position.x  )
+	        if( maxCamaraMovimientoX <= camara.transform.position.x || camaraControl.MaxIzq_X > camara.transform.position.x  )
 	        {
-	        var temporalx = Mathf.Min(maxCamaraMovimientoX, ((Camera)camara).transform.position.x);
-	        var temporal = ((Camera)camara).transform.position;
-	        temporal.x = temporalx;
-	        ((Camera)camara).transform.position = temporal;
+	        var temporal = camara.transform.position;
+	        temporal.x = Mathf.Min(maxCamaraMovimientoX, camara.transform.position.x);
+	        camara.transform.position = temporal;
 	        
-	            if( camaraControl.MaxIzq_X > ((Camera)camara).transform.position.x )
+	            if( camaraControl.MaxIzq_X > camara.transform.position.x )
 	            {
-	                var temporalX = camaraControl.MaxIzq_X;
-	                var temporals = ((Camera)camara).transform.position;
-	                temporals.x = temporalX;
-	                ((Camera)camara).transform.position = temporals;
+	                var temporals = camara.transform.position;
+	                temporals.x = camaraControl.MaxIzq_X;
+	                camara.transform.position = temporals;
 	
 	            }
 	        }
 	    }
 	
-	      var distanciaMovimiento = (float)0;
+	      float distanciaMovimiento = 0;
 	      
 	      
 	      
@@ -418,30 +416,27 @@ public class PersonajePrincipal : MonoBehaviour
 	
 	        if( distanciaMovimiento > 15 )
 	        {
-	            var temporalx = ((Camera)camara).transform.position.x + ( distanciaMovimiento - 15);
-	            var temporal = ((Camera)camara).transform.position;
-	            temporal.x = temporalx;
-	            ((Camera)camara).transform.position = temporal;
+	            var temporal = camara.transform.position;
+	            temporal.x = camara.transform.position.x + ( distanciaMovimiento - 15);
+	            camara.transform.position = temporal;
 	            backupMovimientoAnteriorPersonaje = this.transform.position.x;
 	            pulsadoPlayPrimeraVez = true;
 	            
 	        }
 	        
-	         if( maxCamaraMovimientoX <= ((Camera)camara).transform.position.x )
+	         if( maxCamaraMovimientoX <= camara.transform.position.x )
 	         {
-	        var temporalx = maxCamaraMovimientoX;
-	        var temporal = ((Camera)camara).transform.position;
-	        temporal.x = temporalx;
-	        ((Camera)camara).transform.position = temporal;
+	        var temporal = camara.transform.position;
+	        temporal.x = maxCamaraMovimientoX;
+	        camara.transform.position = temporal;
 	
 	         }
 	      
-	        if( camaraControl.MaxIzq_X >= ((Camera)camara).transform.position.x  )
+	        if( camaraControl.MaxIzq_X >= camara.transform.position.x  )
 	        {
-	            var temporalX = camaraControl.MaxIzq_X;
-	            var temporals = ((Camera)camara).transform.position;
-	            temporals.x = temporalX;
-	            ((Camera)camara).transform.position = temporals;
+	            var temporals = camara.transform.position;
+	            temporals.x = camaraControl.MaxIzq_X;
+	            camara.transform.position = temporals;
 	
 	        }
 	        
@@ -453,30 +448,27 @@ public class PersonajePrincipal : MonoBehaviour
 	            if( backupMovimientoAnteriorPersonaje != this.transform.position.x )
 	            {
 	                distanciaMovimiento = this.transform.position.x - backupMovimientoAnteriorPersonaje;
-	                 var temporalx = ((Camera)camara).transform.position.x + distanciaMovimiento;
-	                 var temporal = ((Camera)camara).transform.position;
-	                 temporal.x = temporalx;
-	                 ((Camera)camara).transform.position = temporal;
+	                 var temporal = camara.transform.position;
+	                 temporal.x = camara.transform.position.x + distanciaMovimiento;
+	                 camara.transform.position = temporal;
 	                backupMovimientoAnteriorPersonaje = this.transform.position.x;
 	
 	
 	            }
 	
-	         if( maxCamaraMovimientoX <= ((Camera)camara).transform.position.x )
+	         if( maxCamaraMovimientoX <= camara.transform.position.x )
 	         {
-	        var temporalx = maxCamaraMovimientoX;
-	        var temporal = ((Camera)camara).transform.position;
-	        temporal.x = temporalx;
-	        ((Camera)camara).transform.position = temporal;
+	        var temporal = camara.transform.position;
+	        temporal.x = maxCamaraMovimientoX;
+	        camara.transform.position = temporal;
 	
 	         }
 	      
-	        if( camaraControl.MaxIzq_X > ((Camera)camara).transform.position.x  )
+	        if( camaraControl.MaxIzq_X > camara.transform.position.x  )
 	        {
-	            var temporalX = camaraControl.MaxIzq_X;
-	            var temporals = ((Camera)camara).transform.position;
-	            temporals.x = temporalX;
-	            ((Camera)camara).transform.position = temporals;
+	            var temporals = camara.transform.position;
+	            temporals.x = camaraControl.MaxIzq_X;
+	            camara.transform.position = temporals;
 	
 	        }
 	        }
