@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Boo.Lang.Runtime;
 using UnityScript.Lang;
 
 [System.Serializable]
@@ -198,7 +197,7 @@ public class CrearPiezas_Iphone : MonoBehaviour {
 			auxhit.z = 0;
 			hit2.point = auxhit;
 			
-			vectorEjeMovido = (Vector2)(hit2.point - ((Component)menuPosicionarScript).gameObject.transform.position);
+			vectorEjeMovido = (Vector2)(hit2.point - menuPosicionarScript.gameObject.transform.position);
 			rotAux = Vector3.Angle(vectorEje, vectorEjeMovido);
 			vec = Vector3.Cross(vectorEje, vectorEjeMovido);
 			vec.Normalize();
@@ -219,9 +218,6 @@ public class CrearPiezas_Iphone : MonoBehaviour {
 		GameObject auxBorrarArrastre;
 		ObjetosEscenario auxScriptObjeto;
 		Component[] auxColliders;
-		Transform child;
-		IEnumerator enumerator;
-		IEnumerator enumerator2;
 		auxAccessCreandoPieza = true;
 		if (!congelarMenuPorModificacion && creandoPieza == auxAccessCreandoPieza && ultimoCreado != null && !(creandoPiezaArrastrando)){
 			menuPosicionar.SetActiveRecursively(true);
@@ -262,8 +258,8 @@ public class CrearPiezas_Iphone : MonoBehaviour {
 				auxScriptObjeto = null;
 				auxScriptObjeto = (ObjetosEscenario)input.objetoPulsado.GetComponent(typeof(ObjetosEscenario));
 				if (auxScriptObjeto == null){
-					auxScriptObjeto = (ObjetosEscenario)((Component)input.objetoPulsado.transform.parent).gameObject.GetComponent(typeof(ObjetosEscenario));
-					auxBorrarArrastre = ((Component)input.objetoPulsado.transform.parent).gameObject;
+					auxScriptObjeto = (ObjetosEscenario)input.objetoPulsado.transform.parent.gameObject.GetComponent(typeof(ObjetosEscenario));
+					auxBorrarArrastre = input.objetoPulsado.transform.parent.gameObject;
 				} else{
 					auxBorrarArrastre = input.objetoPulsado;
 				}
@@ -273,26 +269,18 @@ public class CrearPiezas_Iphone : MonoBehaviour {
 				auxColliders = auxBorrarArrastre.GetComponentsInChildren(typeof(Collider));
 				foreach(Collider item in auxColliders)
 				{
-					((Collider)item).isTrigger = true;
-					if (((Component)((Collider)item)).rigidbody != null) ((Component)((Collider)item)).gameObject.rigidbody.isKinematic = true;
+					item.isTrigger = true;
+					if (item.rigidbody != null) item.gameObject.rigidbody.isKinematic = true;
 				}
 				
-				enumerator = UnityRuntimeServices.GetEnumerator(objetosCreados);
-				while (enumerator.MoveNext()) {
-					GameObject elem = (GameObject)RuntimeServices.Coerce(enumerator.Current, typeof(GameObject));
+				foreach (GameObject elem in objetosCreados) {
 					auxBorrarArrastre = elem;
 					if (auxBorrarArrastre != null && auxBorrarArrastre.rigidbody != null){
 						auxBorrarArrastre.rigidbody.isKinematic = true;
-						UnityRuntimeServices.Update(enumerator, auxBorrarArrastre);
 						
-						enumerator2 = UnityRuntimeServices.GetEnumerator(auxBorrarArrastre.transform);
-						UnityRuntimeServices.Update(enumerator, auxBorrarArrastre);
-						while (enumerator2.MoveNext()) {
-							Transform elem2 = (Transform)RuntimeServices.Coerce(enumerator2.Current, typeof(Transform));
-							child = elem2;
-							if (((Component)child).gameObject.rigidbody != null){
-								((Component)child).gameObject.rigidbody.isKinematic = true;
-								UnityRuntimeServices.Update(enumerator2, child);
+						foreach (Transform child in auxBorrarArrastre.transform) {
+							if (child.gameObject.rigidbody != null){
+								child.gameObject.rigidbody.isKinematic = true;
 							}
 						}
 					}
@@ -357,17 +345,17 @@ public class CrearPiezas_Iphone : MonoBehaviour {
 	
 	public	virtual	void BotonesOcultar()
 	{
-		((Component)GUI_Play).gameObject.active = false;
-		((Component)GUI_Clear).gameObject.active = false;
-		((Component)GUI_Delete).gameObject.active = false;
+		GUI_Play.gameObject.active = false;
+		GUI_Clear.gameObject.active = false;
+		GUI_Delete.gameObject.active = false;
 		
-		((Component)GUI_seleccionpieza1).gameObject.active = false;
+		GUI_seleccionpieza1.gameObject.active = false;
 		scriptConfigEscenario.numPiezas.Desactivar(1);
-		((Component)GUI_seleccionpieza2).gameObject.active = false;
+		GUI_seleccionpieza2.gameObject.active = false;
 		scriptConfigEscenario.numPiezas.Desactivar(2);
-		((Component)GUI_seleccionpieza3).gameObject.active = false;
+		GUI_seleccionpieza3.gameObject.active = false;
 		scriptConfigEscenario.numPiezas.Desactivar(3);
-		((Component)GUI_seleccionpieza4).gameObject.active = false;
+		GUI_seleccionpieza4.gameObject.active = false;
 		scriptConfigEscenario.numPiezas.Desactivar(4);
 	}
 
@@ -376,58 +364,58 @@ public class CrearPiezas_Iphone : MonoBehaviour {
 	{
 		if (congelarRefrescoBotones) return;
 		if (congelarMenuPorModificacion){
-			((Component)GUI_Play).gameObject.active = true;
-			((Component)GUI_Delete).gameObject.active = true;
-			((Component)GUI_seleccionpieza1).gameObject.active = true;
+			GUI_Play.gameObject.active = true;
+			GUI_Delete.gameObject.active = true;
+			GUI_seleccionpieza1.gameObject.active = true;
 			scriptConfigEscenario.numPiezas.Activar(1);
-			((Component)GUI_seleccionpieza2).gameObject.active = true;
+			GUI_seleccionpieza2.gameObject.active = true;
 			scriptConfigEscenario.numPiezas.Activar(2);
 			if (scriptConfigEscenario.numPiezasMaderaHorizontales != 0){
-				((Component)GUI_seleccionpieza3).gameObject.active = true;
+				GUI_seleccionpieza3.gameObject.active = true;
 				scriptConfigEscenario.numPiezas.Activar(3);
 			}
 			if (scriptConfigEscenario.numPiezasMuelle != 0){
-				((Component)GUI_seleccionpieza4).gameObject.active = true;
+				GUI_seleccionpieza4.gameObject.active = true;
 				scriptConfigEscenario.numPiezas.Activar(4);
 			}
 		}
 		else if (valoresBotonesGUI[0]){
-			((Component)GUI_Play).gameObject.active = true;
-			((Component)GUI_Clear).gameObject.active = false;
-			((Component)GUI_Delete).gameObject.active = false;
+			GUI_Play.gameObject.active = true;
+			GUI_Clear.gameObject.active = false;
+			GUI_Delete.gameObject.active = false;
 			
-			((Component)GUI_seleccionpieza1).gameObject.active = false;
+			GUI_seleccionpieza1.gameObject.active = false;
 			scriptConfigEscenario.numPiezas.Desactivar(1);
-			((Component)GUI_seleccionpieza2).gameObject.active = false;
+			GUI_seleccionpieza2.gameObject.active = false;
 			scriptConfigEscenario.numPiezas.Desactivar(2);
-			((Component)GUI_seleccionpieza3).gameObject.active = false;
+			GUI_seleccionpieza3.gameObject.active = false;
 			scriptConfigEscenario.numPiezas.Desactivar(3);
-			((Component)GUI_seleccionpieza4).gameObject.active = false;
+			GUI_seleccionpieza4.gameObject.active = false;
 			scriptConfigEscenario.numPiezas.Desactivar(4);
 		} else if (valoresBotonesGUI[2]){
 			return; //Seleccionado Borrar => No interfiere en este método
 		} else if (valoresBotonesGUI[3] && scriptConfigEscenario.numPiezasHorizontales > 0){
-			((Component)GUI_Clear).gameObject.active = false;
+			GUI_Clear.gameObject.active = false;
 		} else if (valoresBotonesGUI[4] && scriptConfigEscenario.numPiezasVerticales > 0){
-			((Component)GUI_Clear).gameObject.active = false;
+			GUI_Clear.gameObject.active = false;
 		} else if (valoresBotonesGUI[5] && scriptConfigEscenario.numPiezasMaderaHorizontales > 0){
-			((Component)GUI_Clear).gameObject.active = false;
+			GUI_Clear.gameObject.active = false;
 		} else if (valoresBotonesGUI[6] && scriptConfigEscenario.numPiezasMuelle > 0){
-			((Component)GUI_Clear).gameObject.active = false;
+			GUI_Clear.gameObject.active = false;
 		} else if (!creandoPieza){
-			((Component)GUI_Play).gameObject.active = true;
-			((Component)GUI_Clear).gameObject.active = true;
-			((Component)GUI_Delete).gameObject.active = true;
-			((Component)GUI_seleccionpieza1).gameObject.active = true;
+			GUI_Play.gameObject.active = true;
+			GUI_Clear.gameObject.active = true;
+			GUI_Delete.gameObject.active = true;
+			GUI_seleccionpieza1.gameObject.active = true;
 			scriptConfigEscenario.numPiezas.Activar(1);
-			((Component)GUI_seleccionpieza2).gameObject.active = true;
+			GUI_seleccionpieza2.gameObject.active = true;
 			scriptConfigEscenario.numPiezas.Activar(2);
 			if (scriptConfigEscenario.numPiezasMaderaHorizontales != 0){
-				((Component)GUI_seleccionpieza3).gameObject.active = true;
+				GUI_seleccionpieza3.gameObject.active = true;
 				scriptConfigEscenario.numPiezas.Activar(3);
 			}
 			if (scriptConfigEscenario.numPiezasMuelle != 0){
-				((Component)GUI_seleccionpieza4).gameObject.active = true;
+				GUI_seleccionpieza4.gameObject.active = true;
 				scriptConfigEscenario.numPiezas.Activar(4);
 			}
 		}
@@ -437,17 +425,10 @@ public class CrearPiezas_Iphone : MonoBehaviour {
 	public	virtual	void EliminarTodo()
 	{
 		if (SeleccionadoCualquierBotonBarra(1)){
-			GameObject auxBorrarArrastre;
-			IEnumerator enumerator;
-			
-			enumerator = UnityRuntimeServices.GetEnumerator(objetosCreados);
-			while (enumerator.MoveNext()) {
-				GameObject elem = (GameObject)RuntimeServices.Coerce(enumerator.Current, typeof(GameObject));
-				auxBorrarArrastre = elem;
+			foreach (GameObject auxBorrarArrastre in objetosCreados) {
 				Destroy(auxBorrarArrastre);
-				UnityRuntimeServices.Update(enumerator, auxBorrarArrastre);
 			}
-			((System.Collections.CollectionBase)objetosCreados).Clear();
+			objetosCreados.Clear();
 			scriptConfigEscenario.numPiezasVerticalesActuales = 0;
 			scriptConfigEscenario.numPiezasHorizontalesActuales = 0;
 			scriptConfigEscenario.numPiezasMuelleActuales = 0;
@@ -478,8 +459,8 @@ public class CrearPiezas_Iphone : MonoBehaviour {
 					Vector2 auxV2;
 					auxRayo = camaraPrincipal.ScreenPointToRay(input.posicionActualTouch);
 					if (Physics.Raycast(auxRayo, out theHit)) {
-						if (((Component)theHit.transform).gameObject.tag == "VigaHorizontal" || ((Component)theHit.transform).gameObject.tag == "VigaVertical" || ((Component)theHit.transform).gameObject.tag == "Muelle" || ((Component)theHit.transform).gameObject.tag == "MaderaHorizontal"){
-							BorrarPieza(((Component)theHit.transform).gameObject);
+						if (theHit.transform.gameObject.tag == "VigaHorizontal" || theHit.transform.gameObject.tag == "VigaVertical" || theHit.transform.gameObject.tag == "Muelle" || theHit.transform.gameObject.tag == "MaderaHorizontal"){
+							BorrarPieza(theHit.transform.gameObject);
 							return;
 						}
 					}
@@ -490,8 +471,8 @@ public class CrearPiezas_Iphone : MonoBehaviour {
 					
 					auxRayo = camaraPrincipal.ScreenPointToRay(auxV2);
 					if (Physics.Raycast(auxRayo, out theHit)) {
-						if (((Component)theHit.transform).gameObject.tag == "VigaHorizontal" || ((Component)theHit.transform).gameObject.tag == "VigaVertical" || ((Component)theHit.transform).gameObject.tag == "Muelle" || ((Component)theHit.transform).gameObject.tag == "MaderaHorizontal"){
-							BorrarPieza(((Component)theHit.transform).gameObject);
+						if (theHit.transform.gameObject.tag == "VigaHorizontal" || theHit.transform.gameObject.tag == "VigaVertical" || theHit.transform.gameObject.tag == "Muelle" || theHit.transform.gameObject.tag == "MaderaHorizontal"){
+							BorrarPieza(theHit.transform.gameObject);
 							return;
 						}
 					}
@@ -501,8 +482,8 @@ public class CrearPiezas_Iphone : MonoBehaviour {
 					
 					auxRayo = camaraPrincipal.ScreenPointToRay(auxV2);
 					if (Physics.Raycast(auxRayo, out theHit)) {
-						if (((Component)theHit.transform).gameObject.tag == "VigaHorizontal" || ((Component)theHit.transform).gameObject.tag == "VigaVertical" || ((Component)theHit.transform).gameObject.tag == "Muelle" || ((Component)theHit.transform).gameObject.tag == "MaderaHorizontal"){
-							BorrarPieza(((Component)theHit.transform).gameObject);
+						if (theHit.transform.gameObject.tag == "VigaHorizontal" || theHit.transform.gameObject.tag == "VigaVertical" || theHit.transform.gameObject.tag == "Muelle" || theHit.transform.gameObject.tag == "MaderaHorizontal"){
+							BorrarPieza(theHit.transform.gameObject);
 							return;
 						}
 					}
@@ -512,8 +493,8 @@ public class CrearPiezas_Iphone : MonoBehaviour {
 					
 					auxRayo = camaraPrincipal.ScreenPointToRay(auxV2);
 					if (Physics.Raycast(auxRayo, out theHit)) {
-						if (((Component)theHit.transform).gameObject.tag == "VigaHorizontal" || ((Component)theHit.transform).gameObject.tag == "VigaVertical" || ((Component)theHit.transform).gameObject.tag == "Muelle" || ((Component)theHit.transform).gameObject.tag == "MaderaHorizontal"){
-							BorrarPieza(((Component)theHit.transform).gameObject);
+						if (theHit.transform.gameObject.tag == "VigaHorizontal" || theHit.transform.gameObject.tag == "VigaVertical" || theHit.transform.gameObject.tag == "Muelle" || theHit.transform.gameObject.tag == "MaderaHorizontal"){
+							BorrarPieza(theHit.transform.gameObject);
 							return;
 						}
 					}
@@ -523,8 +504,8 @@ public class CrearPiezas_Iphone : MonoBehaviour {
 					
 					auxRayo = camaraPrincipal.ScreenPointToRay(auxV2);
 					if (Physics.Raycast(auxRayo, out theHit)) {
-						if (((Component)theHit.transform).gameObject.tag == "VigaHorizontal" || ((Component)theHit.transform).gameObject.tag == "VigaVertical" || ((Component)theHit.transform).gameObject.tag == "Muelle" || ((Component)theHit.transform).gameObject.tag == "MaderaHorizontal"){
-							BorrarPieza(((Component)theHit.transform).gameObject);
+						if (theHit.transform.gameObject.tag == "VigaHorizontal" || theHit.transform.gameObject.tag == "VigaVertical" || theHit.transform.gameObject.tag == "Muelle" || theHit.transform.gameObject.tag == "MaderaHorizontal"){
+							BorrarPieza(theHit.transform.gameObject);
 							return;
 						}
 					}
@@ -534,8 +515,8 @@ public class CrearPiezas_Iphone : MonoBehaviour {
 					
 					auxRayo = camaraPrincipal.ScreenPointToRay(auxV2);
 					if (Physics.Raycast(auxRayo, out theHit)) {
-						if (((Component)theHit.transform).gameObject.tag == "VigaHorizontal" || ((Component)theHit.transform).gameObject.tag == "VigaVertical" || ((Component)theHit.transform).gameObject.tag == "Muelle" || ((Component)theHit.transform).gameObject.tag == "MaderaHorizontal"){
-							BorrarPieza(((Component)theHit.transform).gameObject);
+						if (theHit.transform.gameObject.tag == "VigaHorizontal" || theHit.transform.gameObject.tag == "VigaVertical" || theHit.transform.gameObject.tag == "Muelle" || theHit.transform.gameObject.tag == "MaderaHorizontal"){
+							BorrarPieza(theHit.transform.gameObject);
 							return;
 						}
 					}
@@ -545,8 +526,8 @@ public class CrearPiezas_Iphone : MonoBehaviour {
 					
 					auxRayo = camaraPrincipal.ScreenPointToRay(auxV2);
 					if (Physics.Raycast(auxRayo, out theHit)) {
-						if (((Component)theHit.transform).gameObject.tag == "VigaHorizontal" || ((Component)theHit.transform).gameObject.tag == "VigaVertical" || ((Component)theHit.transform).gameObject.tag == "Muelle" || ((Component)theHit.transform).gameObject.tag == "MaderaHorizontal"){
-							BorrarPieza(((Component)theHit.transform).gameObject);
+						if (theHit.transform.gameObject.tag == "VigaHorizontal" || theHit.transform.gameObject.tag == "VigaVertical" || theHit.transform.gameObject.tag == "Muelle" || theHit.transform.gameObject.tag == "MaderaHorizontal"){
+							BorrarPieza(theHit.transform.gameObject);
 							return;
 						}
 					}
@@ -556,8 +537,8 @@ public class CrearPiezas_Iphone : MonoBehaviour {
 					
 					auxRayo = camaraPrincipal.ScreenPointToRay(auxV2);
 					if (Physics.Raycast(auxRayo, out theHit)) {
-						if (((Component)theHit.transform).gameObject.tag == "VigaHorizontal" || ((Component)theHit.transform).gameObject.tag == "VigaVertical" || ((Component)theHit.transform).gameObject.tag == "Muelle" || ((Component)theHit.transform).gameObject.tag == "MaderaHorizontal"){
-							BorrarPieza(((Component)theHit.transform).gameObject);
+						if (theHit.transform.gameObject.tag == "VigaHorizontal" || theHit.transform.gameObject.tag == "VigaVertical" || theHit.transform.gameObject.tag == "Muelle" || theHit.transform.gameObject.tag == "MaderaHorizontal"){
+							BorrarPieza(theHit.transform.gameObject);
 							return;
 						}
 					}
@@ -567,8 +548,8 @@ public class CrearPiezas_Iphone : MonoBehaviour {
 					
 					auxRayo = camaraPrincipal.ScreenPointToRay(auxV2);
 					if (Physics.Raycast(auxRayo, out theHit)) {
-						if (((Component)theHit.transform).gameObject.tag == "VigaHorizontal" || ((Component)theHit.transform).gameObject.tag == "VigaVertical" || ((Component)theHit.transform).gameObject.tag == "Muelle" || ((Component)theHit.transform).gameObject.tag == "MaderaHorizontal"){
-							BorrarPieza(((Component)theHit.transform).gameObject);
+						if (theHit.transform.gameObject.tag == "VigaHorizontal" || theHit.transform.gameObject.tag == "VigaVertical" || theHit.transform.gameObject.tag == "Muelle" || theHit.transform.gameObject.tag == "MaderaHorizontal"){
+							BorrarPieza(theHit.transform.gameObject);
 							return;
 						}
 					}
@@ -578,8 +559,8 @@ public class CrearPiezas_Iphone : MonoBehaviour {
 					
 					auxRayo = camaraPrincipal.ScreenPointToRay(auxV2);
 					if (Physics.Raycast(auxRayo, out theHit)) {
-						if (((Component)theHit.transform).gameObject.tag == "VigaHorizontal" || ((Component)theHit.transform).gameObject.tag == "VigaVertical" || ((Component)theHit.transform).gameObject.tag == "Muelle" || ((Component)theHit.transform).gameObject.tag == "MaderaHorizontal"){
-							BorrarPieza(((Component)theHit.transform).gameObject);
+						if (theHit.transform.gameObject.tag == "VigaHorizontal" || theHit.transform.gameObject.tag == "VigaVertical" || theHit.transform.gameObject.tag == "Muelle" || theHit.transform.gameObject.tag == "MaderaHorizontal"){
+							BorrarPieza(theHit.transform.gameObject);
 							return;
 						}
 					}
@@ -589,8 +570,8 @@ public class CrearPiezas_Iphone : MonoBehaviour {
 					
 					auxRayo = camaraPrincipal.ScreenPointToRay(auxV2);
 					if (Physics.Raycast(auxRayo, out theHit)) {
-						if (((Component)theHit.transform).gameObject.tag == "VigaHorizontal" || ((Component)theHit.transform).gameObject.tag == "VigaVertical" || ((Component)theHit.transform).gameObject.tag == "Muelle" || ((Component)theHit.transform).gameObject.tag == "MaderaHorizontal"){
-							BorrarPieza(((Component)theHit.transform).gameObject);
+						if (theHit.transform.gameObject.tag == "VigaHorizontal" || theHit.transform.gameObject.tag == "VigaVertical" || theHit.transform.gameObject.tag == "Muelle" || theHit.transform.gameObject.tag == "MaderaHorizontal"){
+							BorrarPieza(theHit.transform.gameObject);
 							return;
 						}
 					}
@@ -600,8 +581,8 @@ public class CrearPiezas_Iphone : MonoBehaviour {
 					
 					auxRayo = camaraPrincipal.ScreenPointToRay(auxV2);
 					if (Physics.Raycast(auxRayo, out theHit)) {
-						if (((Component)theHit.transform).gameObject.tag == "VigaHorizontal" || ((Component)theHit.transform).gameObject.tag == "VigaVertical" || ((Component)theHit.transform).gameObject.tag == "Muelle" || ((Component)theHit.transform).gameObject.tag == "MaderaHorizontal"){
-							BorrarPieza(((Component)theHit.transform).gameObject);
+						if (theHit.transform.gameObject.tag == "VigaHorizontal" || theHit.transform.gameObject.tag == "VigaVertical" || theHit.transform.gameObject.tag == "Muelle" || theHit.transform.gameObject.tag == "MaderaHorizontal"){
+							BorrarPieza(theHit.transform.gameObject);
 							return;
 						}
 					}
@@ -611,8 +592,8 @@ public class CrearPiezas_Iphone : MonoBehaviour {
 					
 					auxRayo = camaraPrincipal.ScreenPointToRay(auxV2);
 					if (Physics.Raycast(auxRayo, out theHit)) {
-						if (((Component)theHit.transform).gameObject.tag == "VigaHorizontal" || ((Component)theHit.transform).gameObject.tag == "VigaVertical" || ((Component)theHit.transform).gameObject.tag == "Muelle" || ((Component)theHit.transform).gameObject.tag == "MaderaHorizontal"){
-							BorrarPieza(((Component)theHit.transform).gameObject);
+						if (theHit.transform.gameObject.tag == "VigaHorizontal" || theHit.transform.gameObject.tag == "VigaVertical" || theHit.transform.gameObject.tag == "Muelle" || theHit.transform.gameObject.tag == "MaderaHorizontal"){
+							BorrarPieza(theHit.transform.gameObject);
 							return;
 						}
 					}
@@ -744,8 +725,8 @@ public class CrearPiezas_Iphone : MonoBehaviour {
 				((BoxCollider)ultimoCreado.GetComponent(typeof(BoxCollider))).isTrigger = false;
 				
 				//Colisiones2
-				((BoxCollider)((Component)ultimoCreado.transform.Find("Colisiones2")).GetComponent(typeof(BoxCollider))).isTrigger = false;
-				((BoxCollider)((Component)ultimoCreado.transform.Find("Colisiones3")).GetComponent(typeof(BoxCollider))).isTrigger = false;
+				((BoxCollider)ultimoCreado.transform.Find("Colisiones2").GetComponent(typeof(BoxCollider))).isTrigger = false;
+				((BoxCollider)ultimoCreado.transform.Find("Colisiones3").GetComponent(typeof(BoxCollider))).isTrigger = false;
 				ultimoCreado.rigidbody.useGravity = true;
 				ultimoCreado.rigidbody.isKinematic = false;
 				((ObjetosEscenario)ultimoCreado.GetComponent(typeof(ObjetosEscenario))).colocada = true;
@@ -764,10 +745,10 @@ public class CrearPiezas_Iphone : MonoBehaviour {
 				((ObjetosEscenario)ultimoCreado.GetComponent(typeof(ObjetosEscenario))).colocada = true;
 				ultimoCreado.rigidbody.useGravity = true;
 				ultimoCreado.rigidbody.isKinematic = false;
-				((BoxCollider)((Component)parent).GetComponent(typeof(BoxCollider))).isTrigger = false;
-				((BoxCollider)((Component)parent2).GetComponent(typeof(BoxCollider))).isTrigger = false;
-				((Component)parent2).rigidbody.useGravity = true;
-				((Component)parent2).rigidbody.isKinematic = false;
+				((BoxCollider)parent.GetComponent(typeof(BoxCollider))).isTrigger = false;
+				((BoxCollider)parent2.GetComponent(typeof(BoxCollider))).isTrigger = false;
+				parent2.rigidbody.useGravity = true;
+				parent2.rigidbody.isKinematic = false;
 			}
 			else if (ultimoCreado.tag == "Muelle"){
 				((BoxCollider)ultimoCreado.GetComponent(typeof(BoxCollider))).isTrigger = false;
@@ -814,12 +795,11 @@ public class CrearPiezas_Iphone : MonoBehaviour {
 	{
 		if (SeleccionadoCualquierBotonBarra(2) || congelarRefrescoBotones){
 			int numBuscado;
-			numBuscado = default(int);
 			
 			if (go.tag != "MaderaHorizontal"){
 				numBuscado = BuscarArray(objetosCreados, go);
 				
-				((System.Collections.CollectionBase)objetosCreados).RemoveAt(numBuscado);
+				objetosCreados.RemoveAt(numBuscado);
 				Screen.showCursor = true;
 			}
 			
@@ -827,9 +807,9 @@ public class CrearPiezas_Iphone : MonoBehaviour {
 			if (go.tag == "VigaVertical") scriptConfigEscenario.numPiezasVerticalesActuales--;
 			
 			if (go.tag == "MaderaHorizontal"){
-				go = ((Component)go.transform.root).gameObject;
+				go = go.transform.root.gameObject;
 				numBuscado = BuscarArray(objetosCreados, go);
-				((System.Collections.CollectionBase)objetosCreados).RemoveAt(numBuscado);
+				objetosCreados.RemoveAt(numBuscado);
 			}
 			if (go.tag == "Muelle") scriptConfigEscenario.numPiezasMuelleActuales--;
 			if (go == ultimoCreado) creandoPieza = false;
@@ -844,20 +824,13 @@ public class CrearPiezas_Iphone : MonoBehaviour {
 	{
 	}
 
-	public virtual int BuscarArray(object array, object @object)
+	public virtual int BuscarArray(object array, object objetoBuscado)
 	{
 		int contador;
 		contador = 0;
 		
-		IEnumerator enumerator;
-		
-		GameObject elem;
-		
-		enumerator = UnityRuntimeServices.GetEnumerator(array);
-		while (enumerator.MoveNext()) {
-			elem = (GameObject)RuntimeServices.Coerce(enumerator.Current, typeof(GameObject));
-			
-			if (RuntimeServices.EqualityOperator((object)elem, @object))
+		foreach (GameObject elem in (IEnumerable)array) {
+			if (elem == objetoBuscado)
 			{
 				return contador;
 			}

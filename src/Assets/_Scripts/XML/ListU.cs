@@ -23,7 +23,7 @@ public class ListU {
 	}
 	virtual public void RemoveAt (object index) {
 					
-			array.RemoveAt(Boo.Lang.Runtime.RuntimeServices.UnboxInt32(index));
+			array.RemoveAt((int)index);
 		
 	}
 
@@ -36,14 +36,11 @@ public class ListU {
 		return BuscarArray(obj) > -1;
 	}
 		
-	virtual public int BuscarArray (object @object) {
+	virtual public int BuscarArray (object objetoBuscado) {
 		
 			int cont = 0;
-				object o;
-			IEnumerator e = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(array);
-			while(e.MoveNext()) {
-				 o = e.Current;
-				 if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(o, @object)){
+			foreach(object o in array) {
+				 if(o == objetoBuscado){
 				 
 					return cont;
 				 }
