@@ -10,7 +10,7 @@ public class ZonaDeMuerte : MonoBehaviour
 	public virtual void  OnCollisionEnter (Collision colli)
 	{
 		if (colli.gameObject.tag == "Player")
-			((PersonajePrincipal)colli.gameObject.GetComponent("PersonajePrincipal") as PersonajePrincipal).Morir();
+			((PersonajePrincipal)colli.gameObject.GetComponent("PersonajePrincipal")).Morir();
 	}
 	public virtual void  Main ()
 	{

@@ -35,7 +35,7 @@ public class ZonaDeMuerteBrazo : MonoBehaviour
 	public virtual void  OnTriggerEnter (Collider colli)
 	{
 		if (colli.gameObject.tag == "Player"){
-			((PersonajePrincipal)colli.gameObject.GetComponent("PersonajePrincipal") as PersonajePrincipal).MorirSugar();
+			((PersonajePrincipal)colli.gameObject.GetComponent("PersonajePrincipal")).MorirSugar();
 		}
 	}
 	

@@ -76,7 +76,7 @@ public class InputManager : MonoBehaviour
 			
 			} else if (Input.GetMouseButton(0)){//PC/Mac
 				posicionActualAnteriorTouch=posicionActualTouch;				
-				posicionActualTouch=(Vector2)Input.mousePosition;			
+				posicionActualTouch=Input.mousePosition;			
 				if (posicionActualAnteriorTouch!=posicionActualTouch)
 				ChangeStatePC(InputPhase.Moved);
 				else

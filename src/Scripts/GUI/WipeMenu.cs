@@ -29,18 +29,18 @@ public class WipeMenu : MonoBehaviour{
 		
 		//Juegos clasicos
 		paginas[0,0] = UIButton.create("playUp.png", "playUp.png",0,0);
-		((IPositionable)paginas[0,0]).positionCenter();
+		paginas[0,0].positionCenter();
 		posicionesObjetosIniciales[0,0] = paginas[0,0].position;
 		 
 		paginas[1,0] = UIButton.create("playDown.png", "playUp.png",0,0);
-		((IPositionable)paginas[1,0]).positionCenter();
+		paginas[1,0].positionCenter();
 		Vector3 posicion = paginas[1,0].position;
 		posicion.x += sizeScreenX;
 		paginas[1,0].position = posicion;
 		posicionesObjetosIniciales[1,0] = new Vector2( paginas[0,0].position.x, paginas[0,0].position.y);
 		
 		paginas[2,0] = UIButton.create("playDown.png", "playUp.png",0,0);
-		((IPositionable)paginas[2,0]).positionCenter();
+		paginas[2,0].positionCenter();
 		posicion = paginas[2,0].position;
 		posicion.x += sizeScreenX;
 		paginas[2,0].position = posicion;
@@ -142,7 +142,7 @@ public class WipeMenu : MonoBehaviour{
 		for(int i = 0; i<maxObjetosPagina;i++)
 		{
 			if(paginas[paginaActual,i] != null)
-				paginas[paginaActual,i].positionTo(0.5f,posicionesObjetosIniciales[paginaActual,i] + (float)direccion * new Vector2(sizeScreenX,0),Easing.Linear.easeIn);
+				paginas[paginaActual,i].positionTo(0.5f,posicionesObjetosIniciales[paginaActual,i] + direccion * new Vector2(sizeScreenX,0),Easing.Linear.easeIn);
 			else
 				break;
 		}
@@ -150,7 +150,7 @@ public class WipeMenu : MonoBehaviour{
 		for(int i = 0; i<maxObjetosPagina;i++)
 		{
 			if(paginas[paginaActual+-direccion,i] != null)
-				paginas[paginaActual+-direccion,i].positionTo(0.5f,paginas[paginaActual+-direccion,i].position + (float)direccion * new Vector3(sizeScreenX,0, 0),Easing.Linear.easeIn);
+				paginas[paginaActual+-direccion,i].positionTo(0.5f,paginas[paginaActual+-direccion,i].position + direccion * new Vector3(sizeScreenX,0, 0),Easing.Linear.easeIn);
 			else
 				break;
 		}

@@ -43,7 +43,7 @@ public class MenuPrincipal : MonoBehaviour
 	public void MostrarMenuPrincipal () {
 		if (botonJugar == null) {
 			botonJugar = UIButton.create(atlasToolkit, idiomaPrefijo + "_boton_jugar.png", idiomaPrefijo + "_boton_jugar.png", 0, 0, 0);
-			((IPositionable)botonJugar).positionCenter();
+			botonJugar.positionCenter();
 			botonJugar.onTouchUpInside += delegate(UIButton boton) {
 				botonJugar.hidden = true;
 				AbrirMenuSeleccion();

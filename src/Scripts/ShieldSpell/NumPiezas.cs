@@ -134,8 +134,8 @@ public class NumPiezas : MonoBehaviour {
 		}
 		else if(objeto == 2) //PALO
 		{
-			unidades = (int)cantidad % 10;
-			decenas = (int)cantidad / 10;
+			unidades = cantidad % 10;
+			decenas = cantidad / 10;
 			
 			decenasDinamico = decenas % 10;
 		

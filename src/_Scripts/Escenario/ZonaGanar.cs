@@ -36,7 +36,7 @@ public class ZonaGanar : MonoBehaviour {
 	public void Start () {
 		
 		
-		scriptPersonaje = personajePrincipal.GetComponent<PersonajePrincipal>() as PersonajePrincipal;
+		scriptPersonaje = personajePrincipal.GetComponent<PersonajePrincipal>();
 		
 		if(Application.systemLanguage == SystemLanguage.English)
 		idioma = "en";
@@ -65,7 +65,7 @@ public class ZonaGanar : MonoBehaviour {
 		posicionFondo.z = 1;
 		fondoDifuminado.transform.position = posicionFondo;
 		
-		asociacionContador = fondoDifuminado.GetComponent<AsociaContadoresMuertePlay>() as AsociaContadoresMuertePlay;
+		asociacionContador = fondoDifuminado.GetComponent<AsociaContadoresMuertePlay>();
 
 		fondoDifuminado.SetActiveRecursively(false);
 	}
@@ -119,7 +119,7 @@ public class ZonaGanar : MonoBehaviour {
 			asociacionContador.totalScore.TotalScore(totalScore);
 	
 			xmlManager.EscribirNiveles(scriptConfigEscenario.numNivelActual + 1);
-			xmlManager.EscribirScores(scriptConfigEscenario.numNivelActual, (float)totalScore);
+			xmlManager.EscribirScores(scriptConfigEscenario.numNivelActual, totalScore);
 			xmlManager.EscribirVecesPlay(scriptConfigEscenario.numNivelActual, scriptConfigEscenario.numVecesPlay);
 			
 			
