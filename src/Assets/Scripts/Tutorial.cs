@@ -176,15 +176,11 @@ public class Tutorial : MonoBehaviour {
 				if (step == 11) {
 					Vector3 posicionBola = scriptCrearPiezas.camaraPrincipal.WorldToScreenPoint(scriptCrearPiezas.bola.transform.position);
 					GUITexture texLetrerto = (GUITexture)guiStep11.transform.Find("Bocadillo").GetComponent(typeof (GUITexture));
-					var posx = posicionBola.x-10;
 					var newRect = texLetrerto.pixelInset;
+					newRect.x = posicionBola.x-10;
 					texLetrerto.pixelInset = newRect;
-					newRect.x = posx;
-					texLetrerto.pixelInset = newRect;
-					var posy = posicionBola.y-5;
 					newRect = texLetrerto.pixelInset;
-					texLetrerto.pixelInset = newRect;
-					newRect.y = posy;
+					newRect.y = posicionBola.y-5;
 					texLetrerto.pixelInset = newRect;
 				}
 				//	Step12 cuando la camara no se haya movido y se toque algo
@@ -232,15 +228,11 @@ public class Tutorial : MonoBehaviour {
 		Vector3 posicionBarra = scriptCrearPiezas.camaraPrincipal.WorldToScreenPoint(scriptCrearPiezas.ultimoCreado.transform.position);
 		GUITexture texLetrerto;
 		texLetrerto = (GUITexture)guiStep2.transform.Find("Bocadillo").GetComponent(typeof (GUITexture));
-		var posx = posicionBarra.x+50;
 		var newRect = texLetrerto.pixelInset;
+		newRect.x = posicionBarra.x+50;
 		texLetrerto.pixelInset = newRect;
-		newRect.x = posx;
-		texLetrerto.pixelInset = newRect;
-		var posy = posicionBarra.y+45;
 		newRect = texLetrerto.pixelInset;
-		texLetrerto.pixelInset = newRect;
-		newRect.y = posy;
+		newRect.y = posicionBarra.y+45;
 		texLetrerto.pixelInset = newRect;
 		step2PosicionOri = scriptCrearPiezas.ultimoCreado.transform.position;
 	}
@@ -260,15 +252,11 @@ public class Tutorial : MonoBehaviour {
 		Vector3 posicionBarra = scriptCrearPiezas.camaraPrincipal.WorldToScreenPoint(scriptCrearPiezas.ultimoCreado.transform.position);
 		GUITexture texLetrerto;
 		texLetrerto = (GUITexture)guiStep3.transform.Find("Bocadillo").GetComponent(typeof (GUITexture));
-		var posx = posicionBarra.x-20;
 		var newRect = texLetrerto.pixelInset;
+		newRect.x = posicionBarra.x-20;
 		texLetrerto.pixelInset = newRect;
-		newRect.x = posx;
-		texLetrerto.pixelInset = newRect;
-		var posy = posicionBarra.y+35;
 		newRect = texLetrerto.pixelInset;
-		texLetrerto.pixelInset = newRect;
-		newRect.y = posy;
+		newRect.y = posicionBarra.y+35;
 		texLetrerto.pixelInset = newRect;
 		step3RotacionOri = scriptCrearPiezas.ultimoCreado.transform.rotation;
 	}
@@ -289,15 +277,11 @@ public class Tutorial : MonoBehaviour {
 		Vector3 posicionBarra = scriptCrearPiezas.camaraPrincipal.WorldToScreenPoint(scriptCrearPiezas.ultimoCreado.transform.position);
 		GUITexture texLetrerto;
 		texLetrerto = (GUITexture)guiStep4.transform.Find("Bocadillo").GetComponent(typeof (GUITexture));
-		var posx = posicionBarra.x-120;
 		var newRect = texLetrerto.pixelInset;
+		newRect.x = posicionBarra.x-120;
 		texLetrerto.pixelInset = newRect;
-		newRect.x = posx;
-		texLetrerto.pixelInset = newRect;
-		var posy = posicionBarra.y+35;
 		newRect = texLetrerto.pixelInset;
-		texLetrerto.pixelInset = newRect;
-		newRect.y = posy;
+		newRect.y = posicionBarra.y+35;
 		texLetrerto.pixelInset = newRect;
 	}
 	

@@ -17,9 +17,8 @@ public class PasrelaPolea : MonoBehaviour {
 			}
 			else
 			{
-					float z = rotarMaximo;
 					Vector3 rot = transform.gameObject.transform.localEulerAngles; 
-					rot.z = z;
+					rot.z = rotarMaximo;
 					transform.gameObject.transform.localEulerAngles = rot;
 				}
 		}
@@ -31,9 +30,8 @@ public class PasrelaPolea : MonoBehaviour {
 				transform.gameObject.transform.Rotate(vectorRotacion * Time.deltaTime*(-vel));
 			}
 			else{
-				int z = rotarMinimo;
 				Vector3 rot = transform.gameObject.transform.localEulerAngles; 
-				rot.z = z;
+				rot.z = rotarMinimo;
 				transform.gameObject.transform.localEulerAngles = rot;
 			}
 		}
