@@ -117,12 +117,12 @@ public class Explosion : MonoBehaviour {
 	
 	public virtual void CuentaAtras()
 	{
-		int num = tiempoExplosion;
-		int unidad = num % 10;
-        	num/=10;
-		int decenas = num % 10;
-        	num/=10;
-		int centena = num % 10;
+		int cuenta = tiempoExplosion;
+		int unidad = cuenta % 10;
+        	cuenta/=10;
+		int decenas = cuenta % 10;
+        	cuenta/=10;
+		int centena = cuenta % 10;
         
 		numeros[0].renderer.material.mainTexture = timer.texturaNumeros[unidad];
 		numeros[1].renderer.material.mainTexture = timer.texturaNumeros[decenas];

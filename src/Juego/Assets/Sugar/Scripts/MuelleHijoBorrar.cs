@@ -48,13 +48,13 @@ void OnTriggerExit(Collider collision)
 		meshRenderer.material = materialSinColision;
 	}
 }
-public int BuscarArray(object array, object @object)
+public int BuscarArray(object array, object objetoBuscado)
 {
 	int cont = 0;
 	
 	foreach(GameObject gameObject in (IEnumerable)array)
 	{
-		if(gameObject == @object)
+		if(gameObject == objetoBuscado)
 			return cont;
 		
 		cont++;
