@@ -126,19 +126,19 @@ public class PlataformaPolea : MonoBehaviour
 	
 	public virtual void AumentoBoxColliderPlataforma() 
 	{
-	    var temporaly = ((BoxCollider)(BoxCollider)this.transform.parent.gameObject.GetComponent(typeof(BoxCollider))).center.y + deboYBoxCollider;
-		var temporalmio = ((BoxCollider)(BoxCollider)this.transform.parent.gameObject.GetComponent(typeof(BoxCollider))).center;
+	    var temporaly = ((BoxCollider)this.transform.parent.gameObject.GetComponent(typeof(BoxCollider))).center.y + deboYBoxCollider;
+		var temporalmio = ((BoxCollider)this.transform.parent.gameObject.GetComponent(typeof(BoxCollider))).center;
 		temporalmio.y = temporaly;
-		((BoxCollider)(BoxCollider)this.transform.parent.gameObject.GetComponent(typeof(BoxCollider))).center = temporalmio;
+		((BoxCollider)this.transform.parent.gameObject.GetComponent(typeof(BoxCollider))).center = temporalmio;
 		deboYBoxCollider = 0;
 	}
 
 	public virtual void DisminuyoBoxColliderPlataforma()
 	{
 	    var temporaly = -0.1f;
-	    var temporalmio = ((BoxCollider)(BoxCollider)this.transform.parent.gameObject.GetComponent(typeof(BoxCollider))).center;
+	    var temporalmio = ((BoxCollider)this.transform.parent.gameObject.GetComponent(typeof(BoxCollider))).center;
 		temporalmio.y = temporaly;
-		((BoxCollider)(BoxCollider)this.transform.parent.gameObject.GetComponent(typeof(BoxCollider))).center = temporalmio;
+		((BoxCollider)this.transform.parent.gameObject.GetComponent(typeof(BoxCollider))).center = temporalmio;
 		deboYBoxCollider+=0.1f;
 	}
 	

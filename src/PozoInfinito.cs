@@ -12,9 +12,9 @@ public class PozoInfinito : MonoBehaviour
 	{
 	    if( colli.gameObject.tag == "Player" )
 	    {
-	        ((PersonajePrincipal)(PersonajePrincipal)colli.gameObject.GetComponent(typeof(PersonajePrincipal))).botonPlay.pulsada = false;
-	        ((PersonajePrincipal)(PersonajePrincipal)colli.gameObject.GetComponent(typeof(PersonajePrincipal))).botonPlay.desactivarBoton();
-	        ((PersonajePrincipal)(PersonajePrincipal)colli.gameObject.GetComponent(typeof(PersonajePrincipal))).Vivir();
+	        ((PersonajePrincipal)colli.gameObject.GetComponent(typeof(PersonajePrincipal))).botonPlay.pulsada = false;
+	        ((PersonajePrincipal)colli.gameObject.GetComponent(typeof(PersonajePrincipal))).botonPlay.desactivarBoton();
+	        ((PersonajePrincipal)colli.gameObject.GetComponent(typeof(PersonajePrincipal))).Vivir();
 	        ((CamaraControl)this.scriptCrearPiezas.camaraPrincipal.gameObject.GetComponent(typeof(CamaraControl))).DobleClick();
 
 	    }

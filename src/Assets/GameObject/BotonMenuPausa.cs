@@ -26,15 +26,15 @@ public class BotonMenuPausa : MonoBehaviour
 
 	public virtual void Update ()
 	{
-		GUIElement guiEle = (GUIElement)guiTexture;
+		GUIElement guiEle = guiTexture;
 		if (input.inputPhase == InputPhase.Ended && guiEle.HitTest (input.posicionInicialTouch)) {
 			//Continuar partida.
 			if (tipo == 0) {
 				transform.parent.gameObject.SetActiveRecursively (false);
 				botonPausar.timer.parar = false;
 				juego.congelarRefrescoBotones = false;
-				((CrearPiezas_Iphone)juego).bola.rigidbody.isKinematic = false;
-				((CrearPiezas_Iphone)juego).bola.rigidbody.velocity = ((CrearPiezas_Iphone)juego).savedVelocity;
+				juego.bola.rigidbody.isKinematic = false;
+				juego.bola.rigidbody.velocity = juego.savedVelocity;
 				juego.BotonesMostrar ();
 				fondoGanarDifuminado.active = false;
 			}

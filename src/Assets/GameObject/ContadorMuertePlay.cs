@@ -14,29 +14,29 @@ public class ContadorMuertePlay : MonoBehaviour
 	public virtual void ScoreMuertePlay (int num)
 	{
 		if (num == 0) {
-			((GUITexture)cifras [0]).texture = texturaNumeros [1];
-			((GUITexture)cifras [1]).texture = texturaNumeros [0];
-			((GUITexture)cifras [2]).texture = texturaNumeros [0];
+			cifras [0].texture = texturaNumeros [1];
+			cifras [1].texture = texturaNumeros [0];
+			cifras [2].texture = texturaNumeros [0];
 		}
 		if (num == 1) {
-			((GUITexture)cifras [0]).texture = texturaNumeros [0];
-			((GUITexture)cifras [1]).texture = texturaNumeros [7];
-			((GUITexture)cifras [2]).texture = texturaNumeros [5];
+			cifras [0].texture = texturaNumeros [0];
+			cifras [1].texture = texturaNumeros [7];
+			cifras [2].texture = texturaNumeros [5];
 		}
 		if (num == 2) {
-			((GUITexture)cifras [0]).texture = texturaNumeros [0];
-			((GUITexture)cifras [1]).texture = texturaNumeros [5];
-			((GUITexture)cifras [2]).texture = texturaNumeros [0];
+			cifras [0].texture = texturaNumeros [0];
+			cifras [1].texture = texturaNumeros [5];
+			cifras [2].texture = texturaNumeros [0];
 		}
 		if (num == 3) {
-			((GUITexture)cifras [0]).texture = texturaNumeros [0];
-			((GUITexture)cifras [1]).texture = texturaNumeros [2];
-			((GUITexture)cifras [2]).texture = texturaNumeros [5];
+			cifras [0].texture = texturaNumeros [0];
+			cifras [1].texture = texturaNumeros [2];
+			cifras [2].texture = texturaNumeros [5];
 		}
 		if (num > 3) {
-			((GUITexture)cifras [0]).texture = texturaNumeros [0];
-			((GUITexture)cifras [1]).texture = texturaNumeros [0];
-			((GUITexture)cifras [2]).texture = texturaNumeros [0];
+			cifras [0].texture = texturaNumeros [0];
+			cifras [1].texture = texturaNumeros [0];
+			cifras [2].texture = texturaNumeros [0];
 		}
 	}
 

@@ -41,7 +41,7 @@ public class EsperaInicialLogo : MonoBehaviour
 		if (intro.active) {
 			if (Input.GetMouseButton (0) || introFinalizo) {
 				loading.active = true;
-				((AudioSource)((Camera)Camera.main).audio).Stop ();
+				Camera.main.audio.Stop ();
 				ChartBoostAndroid.showInterstitial (null);
 				Application.LoadLevel (Application.loadedLevel + 1);
 			}
@@ -58,7 +58,7 @@ public class EsperaInicialLogo : MonoBehaviour
 		tiempoInicioMordisco = Time.time;
 		mordisco = true;
 		logoChilliMordidoGO.guiTexture.texture = logoChilliMordido;
-		((AudioSource)((Camera)Camera.main).audio).PlayOneShot (dornerexAudio);
+		Camera.main.audio.PlayOneShot (dornerexAudio);
 		yield return new WaitForSeconds (2.5f);
 		mordisco = false;
 		UnityEngine.Object.Destroy (logoTextoPresentsGO);
@@ -80,9 +80,9 @@ public class EsperaInicialLogo : MonoBehaviour
 		posDinamicaScript.desplazamientoY = 320;
 		posDinamicaScript.Redimensionar ();
 		yield return new WaitForSeconds (2.5f);
-		((AudioSource)((Camera)Camera.main).audio).PlayOneShot (musicaIntro);
+		Camera.main.audio.PlayOneShot (musicaIntro);
 		intro.active = true;
-		((GUITexture)guiTexture).enabled = false;
+		guiTexture.enabled = false;
 	}
 
 	public virtual void Main ()

@@ -16,7 +16,7 @@ public class FPSContador : MonoBehaviour
 
 	public virtual void Start ()
 	{
-		if (!(bool)GetComponent<GUIText> ()) {
+		if (!GetComponent<GUIText> ()) {
 			print ("FramesPerSecond needs a GUIText component!");
 			enabled = false;
 			return;

@@ -23,10 +23,10 @@ public class ExplosionManager : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		pLife = ((Component)this).particleEmitter.minEnergy;
+		pLife = particleEmitter.minEnergy;
 		
 		for (var i = 0; i < turtleCount; i++)
-			SpawnTurtle(((Component)this).transform.position, turtleDirection, tutleDirectionRndAngle, (int)(turtleCount * turtleCountMulti), turtleForce, 1, (turtleLife + UnityEngine.Random.Range(-turtleLifeRndPct, turtleLifeRndPct)));
+			SpawnTurtle(transform.position, turtleDirection, tutleDirectionRndAngle, (int)(turtleCount * turtleCountMulti), turtleForce, 1, (turtleLife + UnityEngine.Random.Range(-turtleLifeRndPct, turtleLifeRndPct)));
 		
 		StartCoroutine_Auto(CheckParticles());
 	}
@@ -41,7 +41,7 @@ public class ExplosionManager : MonoBehaviour
 		{
 			var velo = new Vector3(UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-1f, 1f)).normalized * _lifeFactor * 0.2f;
 			var size = UnityEngine.Random.Range(pSizeMin, pSizeMax) * (_lifeFactor + 0.2f);
-			((Component)this).particleEmitter.Emit(_pos, velo, size, pLife, Color.white);
+			particleEmitter.Emit(_pos, velo, size, pLife, Color.white);
 		}
 	}
 
@@ -49,10 +49,10 @@ public class ExplosionManager : MonoBehaviour
 	{
 		yield return new UnityEngine.WaitForSeconds(1);
 		
-		while (((Component)this).particleEmitter.particleCount > 0)
+		while (particleEmitter.particleCount > 0)
 			yield return null;
 		
-		UnityEngine.Object.Destroy((UnityEngine.Object)((Component)this).gameObject);
+		UnityEngine.Object.Destroy(gameObject);
 	}
 
 	public virtual void SpawnTurtle(Vector3 _pos, Vector3 _dir, float _dirRnd, int _childCount, float _force, int _ri, float _life)
@@ -70,8 +70,8 @@ public class ExplosionManager : MonoBehaviour
 	{
 		yield return null;
 		
-		var turtleMgr = (TurtleManager)(object)_turtle.AddComponent("TurtleManager");
-		turtleMgr.Init((ExplosionManager)(object)((Component)((Component)this).transform).GetComponent("ExplosionManager"), _childCount, _life, _dir, _dirRnd, _force, _ri);
+		var turtleMgr = (TurtleManager)_turtle.AddComponent("TurtleManager");
+		turtleMgr.Init((ExplosionManager)transform.GetComponent("ExplosionManager"), _childCount, _life, _dir, _dirRnd, _force, _ri);
 	}
 
 	public virtual void Main()

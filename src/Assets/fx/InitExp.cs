@@ -12,7 +12,7 @@ public class InitExp : MonoBehaviour
 		{
 			Ray mouseRay = Camera.main.ScreenPointToRay(Input.mousePosition);
 			
-			UnityEngine.Object.Instantiate((UnityEngine.Object)expPrefab, mouseRay.GetPoint(7), Quaternion.identity);
+			UnityEngine.Object.Instantiate(expPrefab, mouseRay.GetPoint(7), Quaternion.identity);
 		}
 	}
 

@@ -14,16 +14,16 @@ public class JetLight : MonoBehaviour
 
 	public virtual void Start()
 	{
-		MyColor = (((Light)((Component)this).GetComponent(typeof(Light)))).color;
-		MyPos = ((Component)this).transform.position;
-		MoveX = (int)UnityEngine.Random.Range(0, 1000);
-		MoveY = (int)UnityEngine.Random.Range(0, 1000);
-		MoveZ = (int)UnityEngine.Random.Range(0, 1000);
+		MyColor = ((Light)GetComponent(typeof(Light))).color;
+		MyPos = transform.position;
+		MoveX = UnityEngine.Random.Range(0, 1000);
+		MoveY = UnityEngine.Random.Range(0, 1000);
+		MoveZ = UnityEngine.Random.Range(0, 1000);
 	}
 
 	public virtual void Update()
 	{
-		var light = (Light)((Component)this).GetComponent(typeof(Light));
+		var light = (Light)GetComponent(typeof(Light));
 		light.color = MyColor * PowerCol();
 		PowerPos();
 	}
@@ -42,15 +42,15 @@ public class JetLight : MonoBehaviour
 		MovAmount2 = 0.005f * Mathf.Sin(MoveY);
 		MovAmount3 = 0.005f * Mathf.Sin(MoveZ);
 		
-		var position = ((Component)this).transform.position;
+		var position = transform.position;
 		position.x = MyPos.x + MovAmount;
-		((Component)this).transform.position = position;
-		position = ((Component)this).transform.position;
+		transform.position = position;
+		position = transform.position;
 		position.y = MyPos.y + MovAmount2;
-		((Component)this).transform.position = position;
-		position = ((Component)this).transform.position;
+		transform.position = position;
+		position = transform.position;
 		position.z = MyPos.z + MovAmount3;
-		((Component)this).transform.position = position;
+		transform.position = position;
 	}
 
 	public virtual float PowerCol()

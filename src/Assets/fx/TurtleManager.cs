@@ -21,18 +21,18 @@ public class TurtleManager : MonoBehaviour
 		life = lifeMax = _life;
 		force = _force;
 		dirRnd = _dirRnd;
-		startPos = ((Component)this).transform.position;
+		startPos = transform.position;
 		ri = _ri;
-		((Component)this).transform.forward = _dir;
-		((Component)this).transform.Rotate(0, 0, UnityEngine.Random.value * 360, UnityEngine.Space.Self);
-		((Component)this).transform.Rotate(UnityEngine.Random.value * _dirRnd, 0, 0, UnityEngine.Space.Self);
-		((Component)this).rigidbody.AddRelativeForce(0, 0, _force, ForceMode.Impulse);
+		transform.forward = _dir;
+		transform.Rotate(0, 0, UnityEngine.Random.value * 360, UnityEngine.Space.Self);
+		transform.Rotate(UnityEngine.Random.value * _dirRnd, 0, 0, UnityEngine.Space.Self);
+		rigidbody.AddRelativeForce(0, 0, _force, ForceMode.Impulse);
 		init = true;
 	}
 
 	public virtual void FixedUpdate()
 	{
-		((Component)this).rigidbody.AddForce(expMgr.turtleGravity);
+		rigidbody.AddForce(expMgr.turtleGravity);
 	}
 
 	public virtual void Update()
@@ -47,7 +47,7 @@ public class TurtleManager : MonoBehaviour
 		
 		var vol = (cCount <= 0 ? (life / lifeMax) : 1);
 		
-		expMgr.Burst(((Component)this).transform.position, 2, Mathf.Clamp01(vol));
+		expMgr.Burst(transform.position, 2, Mathf.Clamp01(vol));
 	}
 
 	public virtual void KillMe()
@@ -57,11 +57,11 @@ public class TurtleManager : MonoBehaviour
 			for (var _i = 0; _i < cCount; _i++)
 			{
 				var newLife = (expMgr.turtleLife + UnityEngine.Random.Range(-expMgr.turtleLifeRndPct, expMgr.turtleLifeRndPct)) * expMgr.turtleLifeMulti;
-				expMgr.SpawnTurtle(((Component)this).transform.position, ((Component)this).rigidbody.velocity.normalized, expMgr.turtleDirRndMulti * dirRnd, (int)(cCount * expMgr.turtleCountMulti), ((Component)this).rigidbody.velocity.magnitude * ((Component)this).rigidbody.mass, ri + 1, newLife);
+				expMgr.SpawnTurtle(transform.position, rigidbody.velocity.normalized, expMgr.turtleDirRndMulti * dirRnd, (int)(cCount * expMgr.turtleCountMulti), rigidbody.velocity.magnitude * rigidbody.mass, ri + 1, newLife);
 			}
 		}
 		
-		UnityEngine.Object.Destroy((UnityEngine.Object)((Component)this).gameObject);
+		UnityEngine.Object.Destroy(gameObject);
 	}
 
 	public virtual void Main()

@@ -14,13 +14,13 @@ public class rainscript : MonoBehaviour
 
 	public virtual void LateUpdate()
 	{
-		var particles = ((Component)this).particleEmitter.particles;
+		var particles = particleEmitter.particles;
 		var burstIndexes = new int[particles.Length];
 		int _i;
 		int _j;
 		var burstCount = 0;
 		
-		for (_i = 0; _i < ((Component)this).particleEmitter.particleCount; _i++)
+		for (_i = 0; _i < particleEmitter.particleCount; _i++)
 			if (particles[_i].energy <= burstEnergy)
 			{
 				burstIndexes[burstCount] = _i;
@@ -29,8 +29,8 @@ public class rainscript : MonoBehaviour
 			else
 			{
 				particles[_i].color = Color.yellow;
-				if ((bool)(UnityEngine.Object)explosionObject)
-					UnityEngine.Object.Instantiate((UnityEngine.Object)explosionObject, particles[_i].position, Quaternion.identity);
+				if (explosionObject)
+					UnityEngine.Object.Instantiate(explosionObject, particles[_i].position, Quaternion.identity);
 			}
 		
 		var parts = new Particle[burstCount];
@@ -38,7 +38,7 @@ public class rainscript : MonoBehaviour
 		for (_j = 0; _j < burstCount; _j++)
 			parts[_j] = particles[burstIndexes[_j]];
 		
-		((Component)this).particleEmitter.particles = parts;
+		particleEmitter.particles = parts;
 	}
 
 	public virtual void Main()

@@ -9,9 +9,9 @@ public class Colisioncubo : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider collision)
 	{
-		if (((Component)collision).gameObject.tag == "bola")
+		if (collision.gameObject.tag == "bola")
 		{
-			Debug.Log("COLISIONA BOLA" + ((Component)collision).gameObject.tag);
+			Debug.Log("COLISIONA BOLA" + collision.gameObject.tag);
 			var y = 0.25f;
 			var localScale = cubo.transform.localScale;
 			
@@ -27,9 +27,9 @@ public class Colisioncubo : MonoBehaviour
 
 	public virtual void OnTriggerExit(Collider collision)
 	{
-		if (((Component)collision).gameObject.tag == "bola")
+		if (collision.gameObject.tag == "bola")
 		{
-			Debug.Log("SALE BOLA" + ((Component)collision).gameObject.tag);
+			Debug.Log("SALE BOLA" + collision.gameObject.tag);
 			var y = 0.5f;
 			var localScale = cubo.transform.localScale;
 			

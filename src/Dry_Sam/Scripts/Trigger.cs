@@ -6,7 +6,7 @@ public class Trigger : MonoBehaviour
 {
 	public virtual void OnTriggerStay(Collider c)
 	{
-		Debug.Log("D " + ((Component)c).tag);
+		Debug.Log("D " + c.tag);
 	}
 
 	public virtual void Main()

@@ -20,20 +20,20 @@ public class pared : MonoBehaviour
 	{
 		if (scriptLosa.losaPulsada)
 		{
-			if (((Component)this).transform.position.z > finalPosicionZ)
+			if (transform.position.z > finalPosicionZ)
 			{
-				var nuevaZ = ((Component)this).transform.position.z - (Time.deltaTime * velocidadPared);
-				var posicion = ((Component)this).transform.position;
+				var nuevaZ = transform.position.z - (Time.deltaTime * velocidadPared);
+				var posicion = transform.position;
 				posicion.z = nuevaZ;
-				((Component)this).transform.position = posicion;
+				transform.position = posicion;
 			}
 		}
-		else if (((Component)this).transform.position.z < inicioPosicionZ)
+		else if (transform.position.z < inicioPosicionZ)
 		{
-			var nuevaZ = ((Component)this).transform.position.z + (Time.deltaTime * velocidadPared);
-			var posicion = ((Component)this).transform.position;
+			var nuevaZ = transform.position.z + (Time.deltaTime * velocidadPared);
+			var posicion = transform.position;
 			posicion.z = nuevaZ;
-			((Component)this).transform.position = posicion;
+			transform.position = posicion;
 		}
 	}
 

@@ -15,18 +15,18 @@ public class pruebasam : MonoBehaviour
 	public virtual void Update()
 	{
 		if (Input.GetKeyDown(KeyCode.LeftArrow))
-			((Component)this).rigidbody.AddForce(new Vector3(-velocidad, 0, 0));
+			rigidbody.AddForce(new Vector3(-velocidad, 0, 0));
 		
 		if (Input.GetKeyDown(KeyCode.RightArrow))
-			((Component)this).rigidbody.AddForce(new Vector3(velocidad, 0, 0));
+			rigidbody.AddForce(new Vector3(velocidad, 0, 0));
 		
-		if (Input.GetKeyDown(KeyCode.Space) && (UnityEngine.Object)pruebasam2 != (UnityEngine.Object)null)
+		if (Input.GetKeyDown(KeyCode.Space) && pruebasam2 != null)
 			pruebasam2.Destruir();
 	}
 
 	public virtual void Destruir()
 	{
-		UnityEngine.Object.Destroy((UnityEngine.Object)((Component)this).gameObject);
+		UnityEngine.Object.Destroy(gameObject);
 	}
 
 	public virtual void Main()

@@ -5,19 +5,19 @@ using Boo.Lang.Runtime;
 [System.Serializable()]
 public class GUI_Texturas : MonoBehaviour
 {
-	public int profundidad = (int)0;
-	public Texture tex = (Texture)null;
-	public int x = (int)0;
-	public int y = (int)0;
-	public int size_x = (int)0;
-	public int size_y = (int)0;
+	public int profundidad = 0;
+	public Texture tex = null;
+	public int x = 0;
+	public int y = 0;
+	public int size_x = 0;
+	public int size_y = 0;
 
 
 	public virtual void OnGUI()
 	{
 		GUI.depth = profundidad;
 		PosicionamientoDinamicoSegunPantalla();
-		GUI.DrawTexture(new Rect((float)x,(float)y,(float)size_x,(float)size_y),tex);
+		GUI.DrawTexture(new Rect(x,y,size_x,size_y),tex);
 	}
 
 	public virtual void PosicionamientoDinamicoSegunPantalla()

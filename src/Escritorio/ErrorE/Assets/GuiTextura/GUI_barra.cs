@@ -5,10 +5,10 @@ using Boo.Lang.Runtime;
 [System.Serializable()]
 public class GUI_barra : MonoBehaviour
 {
-	public bool encimaBarra = (bool)false;
-	public int profundidad = (int)0;
-	public Texture tex = (Texture)null;
-	public GUITexture texturaOnMouse = (GUITexture)null;
+	public bool encimaBarra = false;
+	public int profundidad = 0;
+	public Texture tex = null;
+	public GUITexture texturaOnMouse = null;
 
 
 	public virtual void OnMouseOver()
@@ -23,6 +23,6 @@ public class GUI_barra : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		texturaOnMouse.pixelInset = new Rect((float)0,(float)0,(float)Screen.width,100.0F);
+		texturaOnMouse.pixelInset = new Rect(0,0,Screen.width,100.0F);
 	}
 }

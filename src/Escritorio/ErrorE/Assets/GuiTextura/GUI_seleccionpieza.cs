@@ -5,33 +5,33 @@ using Boo.Lang.Runtime;
 [System.Serializable()]
 public class GUI_seleccionpieza : MonoBehaviour
 {
-	public Texture cursorImage = (Texture)null;
+	public Texture cursorImage = null;
 
 	private bool cursorImagen = false;
 
-	public GameObject bola = (GameObject)null;
+	public GameObject bola = null;
 
-	public Texture texturaOver = (Texture)null;
+	public Texture texturaOver = null;
 
-	private Texture texturaNormal = (Texture)null;
+	private Texture texturaNormal = null;
 
-	public Texture texturaIconoEraser = (Texture)null;
+	public Texture texturaIconoEraser = null;
 
-	public int numBoton = (int)0;
+	public int numBoton = 0;
 
 	public bool pulsada = false;
 
 	public bool encimaBarra = false;
 
-	public CrearPiezas_Iphone scriptCrearPiezas = (CrearPiezas_Iphone)null;
+	public CrearPiezas_Iphone scriptCrearPiezas = null;
 
-	public InputManager input = (InputManager)null;
+	public InputManager input = null;
 
-	private ConfigEscenario configEscenario = (ConfigEscenario)null;
+	private ConfigEscenario configEscenario = null;
 
 	public float dobleClickDelay = 0.4F;
 
-	public float primerClickTiempo = (float)0;
+	public float primerClickTiempo = 0;
 
 
 	public virtual void Start()
