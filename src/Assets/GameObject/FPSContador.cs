@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class FPSContador : MonoBehaviour
@@ -32,7 +31,7 @@ public class FPSContador : MonoBehaviour
 		if (timeleft > 0) {
 			return;
 		}
-		GetComponent<GUIText> ().text = RuntimeServices.op_Addition (string.Empty, (accum / (float)frames).ToString ("f2"));
+		GetComponent<GUIText> ().text = (accum / frames).ToString ("f2");
 		timeleft = updateInterval;
 		accum = 0;
 		frames = 0;

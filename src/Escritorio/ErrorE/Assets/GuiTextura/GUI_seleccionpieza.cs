@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [System.Serializable()]
 public class GUI_seleccionpieza : MonoBehaviour
@@ -95,7 +94,7 @@ public class GUI_seleccionpieza : MonoBehaviour
 			{
 				guiTexture.texture = texturaOver;
 			}
-			scriptCrearPiezas.DebugEstadosClave(RuntimeServices.op_Addition("Pulsado ", numBoton));
+			scriptCrearPiezas.DebugEstadosClave("Pulsado " + numBoton);
 		}
 		if (!scriptCrearPiezas.valoresBotonesGUI[numBoton])
 		{
