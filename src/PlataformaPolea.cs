@@ -65,43 +65,37 @@ public class PlataformaPolea : MonoBehaviour
 	public virtual void MoverPolea() {
 		if(movimiento > 0) {
 			if(posicionOriginalY - movimiento < objetoPasarela.transform.position.y) {
-				var temporalx = (float)(objetoPasarela.transform.position.y-(velocidadPlataforma*Time.deltaTime));
 				var tempora = objetoPasarela.transform.position;
-				tempora.y =temporalx;
+				tempora.y = objetoPasarela.transform.position.y-(velocidadPlataforma*Time.deltaTime);
 				objetoPasarela.transform.position = tempora;
 
 				if(objetoPasarela.transform.position.y < posicionOriginalY - movimiento) {
-					var temporalx2 = (float)(posicionOriginalY-movimiento);
 					var tem = objetoPasarela.transform.position;
-					tem.y =temporalx2;
+					tem.y = posicionOriginalY-movimiento;
 					objetoPasarela.transform.position = tem;
 				}
 			}
 			else if(posicionOriginalY - movimiento > objetoPasarela.transform.position.y){
-				var temporalx = (float)(objetoPasarela.transform.position.y+(velocidadPlataforma*Time.deltaTime));
 				var tempora = objetoPasarela.transform.position;
-				tempora.y =temporalx ;
+				tempora.y = objetoPasarela.transform.position.y+(velocidadPlataforma*Time.deltaTime);
 				objetoPasarela.transform.position = tempora;
 
 				if(objetoPasarela.transform.position.y > posicionOriginalY - movimiento) {
-					var temporalx2 = (float)(posicionOriginalY-movimiento);
 					var tem = objetoPasarela.transform.position;
-					tem.y =temporalx2 ;
+					tem.y = posicionOriginalY-movimiento;
 					objetoPasarela.transform.position = tem;
 				}
 			}
 		}
 		else {
 			if(posicionOriginalY > objetoPasarela.transform.position.y) {
-			    var temporalx = (float)(objetoPasarela.transform.position.y+(velocidadPlataforma*Time.deltaTime));
 				var tempora = objetoPasarela.transform.position;
-				tempora.y =temporalx;
+				tempora.y = objetoPasarela.transform.position.y+(velocidadPlataforma*Time.deltaTime);
 				objetoPasarela.transform.position = tempora;
 			}
 			else if(posicionOriginalY < objetoPasarela.transform.position.y) {
-				var temporalx = (float)(posicionOriginalY);
 				var tempora = objetoPasarela.transform.position;
-				tempora.y =temporalx;
+				tempora.y = posicionOriginalY;
 				objetoPasarela.transform.position = tempora;
 			}
 		}
@@ -126,18 +120,16 @@ public class PlataformaPolea : MonoBehaviour
 	
 	public virtual void AumentoBoxColliderPlataforma() 
 	{
-	    var temporaly = ((BoxCollider)this.transform.parent.gameObject.GetComponent(typeof(BoxCollider))).center.y + deboYBoxCollider;
 		var temporalmio = ((BoxCollider)this.transform.parent.gameObject.GetComponent(typeof(BoxCollider))).center;
-		temporalmio.y = temporaly;
+		temporalmio.y = ((BoxCollider)this.transform.parent.gameObject.GetComponent(typeof(BoxCollider))).center.y + deboYBoxCollider;
 		((BoxCollider)this.transform.parent.gameObject.GetComponent(typeof(BoxCollider))).center = temporalmio;
 		deboYBoxCollider = 0;
 	}
 
 	public virtual void DisminuyoBoxColliderPlataforma()
 	{
-	    var temporaly = -0.1f;
 	    var temporalmio = ((BoxCollider)this.transform.parent.gameObject.GetComponent(typeof(BoxCollider))).center;
-		temporalmio.y = temporaly;
+		temporalmio.y = -0.1f;
 		((BoxCollider)this.transform.parent.gameObject.GetComponent(typeof(BoxCollider))).center = temporalmio;
 		deboYBoxCollider+=0.1f;
 	}

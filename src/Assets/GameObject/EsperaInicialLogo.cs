@@ -23,9 +23,8 @@ public class EsperaInicialLogo : MonoBehaviour
 	public virtual void Start ()
 	{
 		posDinamicaScript = (PosicionDinamica)GetComponent (typeof(PosicionDinamica));
-		float ja = 0;
 		Color co = logoTextoPresentsGO.guiTexture.color;
-		co.a = ja;
+		co.a = 0;
 		logoTextoPresentsGO.guiTexture.color = co;
 		StartCoroutine (Activar ());
 	}
@@ -33,9 +32,8 @@ public class EsperaInicialLogo : MonoBehaviour
 	public virtual void Update ()
 	{
 		if (mordisco) {
-			float ja = Mathf.Lerp (0, 1, Time.time - tiempoInicioMordisco);
 			Color co = logoTextoPresentsGO.guiTexture.color;
-			co.a = ja;
+			co.a = Mathf.Lerp (0, 1, Time.time - tiempoInicioMordisco);
 			logoTextoPresentsGO.guiTexture.color = co;
 		}
 		if (intro.active) {

@@ -12,10 +12,9 @@ public class Colisioncubo : MonoBehaviour
 		if (collision.gameObject.tag == "bola")
 		{
 			Debug.Log("COLISIONA BOLA" + collision.gameObject.tag);
-			var y = 0.25f;
 			var localScale = cubo.transform.localScale;
 			
-			localScale.y = y;
+			localScale.y = 0.25f;
 			cubo.transform.localScale = localScale;
 			var position = cubo.transform.position;
 			
@@ -30,10 +29,9 @@ public class Colisioncubo : MonoBehaviour
 		if (collision.gameObject.tag == "bola")
 		{
 			Debug.Log("SALE BOLA" + collision.gameObject.tag);
-			var y = 0.5f;
 			var localScale = cubo.transform.localScale;
 			
-			localScale.y = y;
+			localScale.y = 0.5f;
 			cubo.transform.localScale = localScale;
 			var position = cubo.transform.position;
 			

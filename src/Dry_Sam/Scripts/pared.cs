@@ -22,17 +22,15 @@ public class pared : MonoBehaviour
 		{
 			if (transform.position.z > finalPosicionZ)
 			{
-				var nuevaZ = transform.position.z - (Time.deltaTime * velocidadPared);
 				var posicion = transform.position;
-				posicion.z = nuevaZ;
+				posicion.z = transform.position.z - (Time.deltaTime * velocidadPared);
 				transform.position = posicion;
 			}
 		}
 		else if (transform.position.z < inicioPosicionZ)
 		{
-			var nuevaZ = transform.position.z + (Time.deltaTime * velocidadPared);
 			var posicion = transform.position;
-			posicion.z = nuevaZ;
+			posicion.z = transform.position.z + (Time.deltaTime * velocidadPared);
 			transform.position = posicion;
 		}
 	}

@@ -40,46 +40,38 @@ public class GUI_seleccionpieza : MonoBehaviour
 		configEscenario = scriptCrearPiezas.scriptConfigEscenario;
 		if (numBoton == 3)
 		{
-			float pixelInsetYNueva = guiTexture.pixelInset.height + 10;
 			Rect pixelInsetAuxH = guiTexture.pixelInset;
-			pixelInsetAuxH.height = pixelInsetYNueva;
+			pixelInsetAuxH.height = guiTexture.pixelInset.height + 10;
 			guiTexture.pixelInset = pixelInsetAuxH;
-			float pixelInsetXNueva = guiTexture.pixelInset.width + 10;
 			Rect pixelInsetAuxW = guiTexture.pixelInset;
-			pixelInsetAuxW.width = pixelInsetXNueva;
+			pixelInsetAuxW.width = guiTexture.pixelInset.width + 10;
 			guiTexture.pixelInset = pixelInsetAuxW;
 		}
 		if (numBoton == 4)
 		{
-			float pixelInsetYNueva = guiTexture.pixelInset.height + 10;
 			Rect pixelInsetAuxH = guiTexture.pixelInset;
-			pixelInsetAuxH.height = pixelInsetYNueva;
+			pixelInsetAuxH.height = guiTexture.pixelInset.height + 10;
 			guiTexture.pixelInset = pixelInsetAuxH;
-			float pixelInsetXNueva = guiTexture.pixelInset.width + 10;
 			Rect pixelInsetAuxW = guiTexture.pixelInset;
-			pixelInsetAuxW.width = pixelInsetXNueva;
+			pixelInsetAuxW.width = guiTexture.pixelInset.width + 10;
 			guiTexture.pixelInset = pixelInsetAuxW;
 		}
 		if (numBoton == 5)
 		{
-			float pixelInsetYNueva = guiTexture.pixelInset.height + 20;
 			Rect pixelInsetAuxH = guiTexture.pixelInset;
-			pixelInsetAuxH.height = pixelInsetYNueva;
+			pixelInsetAuxH.height = guiTexture.pixelInset.height + 20;
 			guiTexture.pixelInset = pixelInsetAuxH;
-			float pixelInsetXNueva = guiTexture.pixelInset.width + 10;
 			Rect pixelInsetAuxW = guiTexture.pixelInset;
-			pixelInsetAuxW.width = pixelInsetXNueva;
+			pixelInsetAuxW.width = guiTexture.pixelInset.width + 10;
 			guiTexture.pixelInset = pixelInsetAuxW;
 		}
 		if (numBoton == 6)
 		{
-			float pixelInsetYNueva = guiTexture.pixelInset.height + 10;
 			Rect pixelInsetAuxH = guiTexture.pixelInset;
-			pixelInsetAuxH.height = pixelInsetYNueva;
+			pixelInsetAuxH.height = guiTexture.pixelInset.height + 10;
 			guiTexture.pixelInset = pixelInsetAuxH;
-			float pixelInsetXNueva = guiTexture.pixelInset.width + 10;
 			Rect pixelInsetAuxW = guiTexture.pixelInset;
-			pixelInsetAuxW.width = pixelInsetXNueva;
+			pixelInsetAuxW.width = guiTexture.pixelInset.width + 10;
 			guiTexture.pixelInset = pixelInsetAuxW;
 		}
 	}
