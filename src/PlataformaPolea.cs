@@ -43,19 +43,19 @@ public class PlataformaPolea : MonoBehaviour
 
 	public virtual void Eliminados() {
 		var i = 0;
-		var cos = new UnityScript.Lang.Array();
+		var indicesEliminados = new UnityScript.Lang.Array();
 		foreach(GameObject obj in objetosTocando.array) {
 			if(obj == null) {
 				var cont = i;
-				cos.Add(cont);
+				indicesEliminados.Add(cont);
 			}
 			i++;
 		}
 		var quitados = 0;
-		foreach(int indice in cos) {
-		    Debug.Log("Eliminados"+cos.length);
+		foreach(int indice in indicesEliminados) {
+		    Debug.Log("Eliminados"+indicesEliminados.length);
 			objetosTocando.RemoveAt(indice - quitados++);
-			if(objetosTocando.Size() == 0 && indice == cos.length - 1) {
+			if(objetosTocando.Size() == 0 && indice == indicesEliminados.length - 1) {
 			    movimiento = 0;
 			    DisminuyoBoxColliderPlataforma();
 			}
@@ -65,38 +65,38 @@ public class PlataformaPolea : MonoBehaviour
 	public virtual void MoverPolea() {
 		if(movimiento > 0) {
 			if(posicionOriginalY - movimiento < objetoPasarela.transform.position.y) {
-				var tempora = objetoPasarela.transform.position;
-				tempora.y = objetoPasarela.transform.position.y-(velocidadPlataforma*Time.deltaTime);
-				objetoPasarela.transform.position = tempora;
+				var posicion = objetoPasarela.transform.position;
+				posicion.y = objetoPasarela.transform.position.y-(velocidadPlataforma*Time.deltaTime);
+				objetoPasarela.transform.position = posicion;
 
 				if(objetoPasarela.transform.position.y < posicionOriginalY - movimiento) {
-					var tem = objetoPasarela.transform.position;
-					tem.y = posicionOriginalY-movimiento;
-					objetoPasarela.transform.position = tem;
+					var posicionLimite = objetoPasarela.transform.position;
+					posicionLimite.y = posicionOriginalY-movimiento;
+					objetoPasarela.transform.position = posicionLimite;
 				}
 			}
 			else if(posicionOriginalY - movimiento > objetoPasarela.transform.position.y){
-				var tempora = objetoPasarela.transform.position;
-				tempora.y = objetoPasarela.transform.position.y+(velocidadPlataforma*Time.deltaTime);
-				objetoPasarela.transform.position = tempora;
+				var posicion = objetoPasarela.transform.position;
+				posicion.y = objetoPasarela.transform.position.y+(velocidadPlataforma*Time.deltaTime);
+				objetoPasarela.transform.position = posicion;
 
 				if(objetoPasarela.transform.position.y > posicionOriginalY - movimiento) {
-					var tem = objetoPasarela.transform.position;
-					tem.y = posicionOriginalY-movimiento;
-					objetoPasarela.transform.position = tem;
+					var posicionLimite = objetoPasarela.transform.position;
+					posicionLimite.y = posicionOriginalY-movimiento;
+					objetoPasarela.transform.position = posicionLimite;
 				}
 			}
 		}
 		else {
 			if(posicionOriginalY > objetoPasarela.transform.position.y) {
-				var tempora = objetoPasarela.transform.position;
-				tempora.y = objetoPasarela.transform.position.y+(velocidadPlataforma*Time.deltaTime);
-				objetoPasarela.transform.position = tempora;
+				var posicion = objetoPasarela.transform.position;
+				posicion.y = objetoPasarela.transform.position.y+(velocidadPlataforma*Time.deltaTime);
+				objetoPasarela.transform.position = posicion;
 			}
 			else if(posicionOriginalY < objetoPasarela.transform.position.y) {
-				var tempora = objetoPasarela.transform.position;
-				tempora.y = posicionOriginalY;
-				objetoPasarela.transform.position = tempora;
+				var posicion = objetoPasarela.transform.position;
+				posicion.y = posicionOriginalY;
+				objetoPasarela.transform.position = posicion;
 			}
 		}
 	}
@@ -120,17 +120,17 @@ public class PlataformaPolea : MonoBehaviour
 	
 	public virtual void AumentoBoxColliderPlataforma() 
 	{
-		var temporalmio = ((BoxCollider)this.transform.parent.gameObject.GetComponent(typeof(BoxCollider))).center;
-		temporalmio.y = ((BoxCollider)this.transform.parent.gameObject.GetComponent(typeof(BoxCollider))).center.y + deboYBoxCollider;
-		((BoxCollider)this.transform.parent.gameObject.GetComponent(typeof(BoxCollider))).center = temporalmio;
+		var centro = ((BoxCollider)this.transform.parent.gameObject.GetComponent(typeof(BoxCollider))).center;
+		centro.y = ((BoxCollider)this.transform.parent.gameObject.GetComponent(typeof(BoxCollider))).center.y + deboYBoxCollider;
+		((BoxCollider)this.transform.parent.gameObject.GetComponent(typeof(BoxCollider))).center = centro;
 		deboYBoxCollider = 0;
 	}
 
 	public virtual void DisminuyoBoxColliderPlataforma()
 	{
-	    var temporalmio = ((BoxCollider)this.transform.parent.gameObject.GetComponent(typeof(BoxCollider))).center;
-		temporalmio.y = -0.1f;
-		((BoxCollider)this.transform.parent.gameObject.GetComponent(typeof(BoxCollider))).center = temporalmio;
+	    var centro = ((BoxCollider)this.transform.parent.gameObject.GetComponent(typeof(BoxCollider))).center;
+		centro.y = -0.1f;
+		((BoxCollider)this.transform.parent.gameObject.GetComponent(typeof(BoxCollider))).center = centro;
 		deboYBoxCollider+=0.1f;
 	}
 	

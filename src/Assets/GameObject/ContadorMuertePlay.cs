@@ -11,29 +11,29 @@ public class ContadorMuertePlay : MonoBehaviour
 		cifras = new GUITexture[3];
 	}
 
-	public virtual void ScoreMuertePlay (int num)
+	public virtual void ScoreMuertePlay (int numVeces)
 	{
-		if (num == 0) {
+		if (numVeces == 0) {
 			cifras [0].texture = texturaNumeros [1];
 			cifras [1].texture = texturaNumeros [0];
 			cifras [2].texture = texturaNumeros [0];
 		}
-		if (num == 1) {
+		if (numVeces == 1) {
 			cifras [0].texture = texturaNumeros [0];
 			cifras [1].texture = texturaNumeros [7];
 			cifras [2].texture = texturaNumeros [5];
 		}
-		if (num == 2) {
+		if (numVeces == 2) {
 			cifras [0].texture = texturaNumeros [0];
 			cifras [1].texture = texturaNumeros [5];
 			cifras [2].texture = texturaNumeros [0];
 		}
-		if (num == 3) {
+		if (numVeces == 3) {
 			cifras [0].texture = texturaNumeros [0];
 			cifras [1].texture = texturaNumeros [2];
 			cifras [2].texture = texturaNumeros [5];
 		}
-		if (num > 3) {
+		if (numVeces > 3) {
 			cifras [0].texture = texturaNumeros [0];
 			cifras [1].texture = texturaNumeros [0];
 			cifras [2].texture = texturaNumeros [0];

@@ -55,10 +55,10 @@ public class ConfigEscenario : MonoBehaviour
 	{
 		CrearBaner();
 		score = 999;
-		var num = (float)((numPiezasHorizontales - numPiezasHorizontalesActuales + (numPiezasVerticales - numPiezasVerticalesActuales) + (numPiezasMaderaHorizontales - numPiezasMaderaHorizontalesActuales) + (numPiezasMuelle - numPiezasMuelleActuales) + (numPiezasIman - numPiezasImanActuales)) * 25);
-		var num2 = 999 - num;
+		var puntosPiezas = (float)((numPiezasHorizontales - numPiezasHorizontalesActuales + (numPiezasVerticales - numPiezasVerticalesActuales) + (numPiezasMaderaHorizontales - numPiezasMaderaHorizontalesActuales) + (numPiezasMuelle - numPiezasMuelleActuales) + (numPiezasIman - numPiezasImanActuales)) * 25);
+		var puntosTiempo = 999 - puntosPiezas;
 		
-		valorSegundoScore = num2 / segundosIdealPasarselo;
+		valorSegundoScore = puntosTiempo / segundosIdealPasarselo;
 		ininumPiezasHorizontales = 0;
 		ininumPiezasVerticales = 0;
 		ininumPiezasMaderaHorizontales = 0;
