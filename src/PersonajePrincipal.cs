@@ -417,7 +417,7 @@ public class PersonajePrincipal : MonoBehaviour
 	        if( distanciaMovimiento > 15 )
 	        {
 	            var temporal = camara.transform.position;
-	            temporal.x = camara.transform.position.x + ( distanciaMovimiento - 15);
+	            temporal.x += distanciaMovimiento - 15;
 	            camara.transform.position = temporal;
 	            backupMovimientoAnteriorPersonaje = this.transform.position.x;
 	            pulsadoPlayPrimeraVez = true;
@@ -449,7 +449,7 @@ public class PersonajePrincipal : MonoBehaviour
 	            {
 	                distanciaMovimiento = this.transform.position.x - backupMovimientoAnteriorPersonaje;
 	                 var temporal = camara.transform.position;
-	                 temporal.x = camara.transform.position.x + distanciaMovimiento;
+	                 temporal.x += distanciaMovimiento;
 	                 camara.transform.position = temporal;
 	                backupMovimientoAnteriorPersonaje = this.transform.position.x;
 	

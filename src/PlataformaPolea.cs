@@ -66,7 +66,7 @@ public class PlataformaPolea : MonoBehaviour
 		if(movimiento > 0) {
 			if(posicionOriginalY - movimiento < objetoPasarela.transform.position.y) {
 				var posicion = objetoPasarela.transform.position;
-				posicion.y = objetoPasarela.transform.position.y-(velocidadPlataforma*Time.deltaTime);
+				posicion.y -= velocidadPlataforma*Time.deltaTime;
 				objetoPasarela.transform.position = posicion;
 
 				if(objetoPasarela.transform.position.y < posicionOriginalY - movimiento) {
@@ -77,7 +77,7 @@ public class PlataformaPolea : MonoBehaviour
 			}
 			else if(posicionOriginalY - movimiento > objetoPasarela.transform.position.y){
 				var posicion = objetoPasarela.transform.position;
-				posicion.y = objetoPasarela.transform.position.y+(velocidadPlataforma*Time.deltaTime);
+				posicion.y += velocidadPlataforma*Time.deltaTime;
 				objetoPasarela.transform.position = posicion;
 
 				if(objetoPasarela.transform.position.y > posicionOriginalY - movimiento) {
@@ -90,7 +90,7 @@ public class PlataformaPolea : MonoBehaviour
 		else {
 			if(posicionOriginalY > objetoPasarela.transform.position.y) {
 				var posicion = objetoPasarela.transform.position;
-				posicion.y = objetoPasarela.transform.position.y+(velocidadPlataforma*Time.deltaTime);
+				posicion.y += velocidadPlataforma*Time.deltaTime;
 				objetoPasarela.transform.position = posicion;
 			}
 			else if(posicionOriginalY < objetoPasarela.transform.position.y) {
@@ -121,7 +121,7 @@ public class PlataformaPolea : MonoBehaviour
 	public virtual void AumentoBoxColliderPlataforma() 
 	{
 		var centro = ((BoxCollider)this.transform.parent.gameObject.GetComponent(typeof(BoxCollider))).center;
-		centro.y = ((BoxCollider)this.transform.parent.gameObject.GetComponent(typeof(BoxCollider))).center.y + deboYBoxCollider;
+		centro.y += deboYBoxCollider;
 		((BoxCollider)this.transform.parent.gameObject.GetComponent(typeof(BoxCollider))).center = centro;
 		deboYBoxCollider = 0;
 	}

@@ -23,14 +23,14 @@ public class pared : MonoBehaviour
 			if (transform.position.z > finalPosicionZ)
 			{
 				var posicion = transform.position;
-				posicion.z = transform.position.z - (Time.deltaTime * velocidadPared);
+				posicion.z -= Time.deltaTime * velocidadPared;
 				transform.position = posicion;
 			}
 		}
 		else if (transform.position.z < inicioPosicionZ)
 		{
 			var posicion = transform.position;
-			posicion.z = transform.position.z + (Time.deltaTime * velocidadPared);
+			posicion.z += Time.deltaTime * velocidadPared;
 			transform.position = posicion;
 		}
 	}

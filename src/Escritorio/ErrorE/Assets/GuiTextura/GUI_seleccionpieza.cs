@@ -41,37 +41,37 @@ public class GUI_seleccionpieza : MonoBehaviour
 		if (numBoton == 3)
 		{
 			Rect pixelInsetAuxH = guiTexture.pixelInset;
-			pixelInsetAuxH.height = guiTexture.pixelInset.height + 10;
+			pixelInsetAuxH.height += 10;
 			guiTexture.pixelInset = pixelInsetAuxH;
 			Rect pixelInsetAuxW = guiTexture.pixelInset;
-			pixelInsetAuxW.width = guiTexture.pixelInset.width + 10;
+			pixelInsetAuxW.width += 10;
 			guiTexture.pixelInset = pixelInsetAuxW;
 		}
 		if (numBoton == 4)
 		{
 			Rect pixelInsetAuxH = guiTexture.pixelInset;
-			pixelInsetAuxH.height = guiTexture.pixelInset.height + 10;
+			pixelInsetAuxH.height += 10;
 			guiTexture.pixelInset = pixelInsetAuxH;
 			Rect pixelInsetAuxW = guiTexture.pixelInset;
-			pixelInsetAuxW.width = guiTexture.pixelInset.width + 10;
+			pixelInsetAuxW.width += 10;
 			guiTexture.pixelInset = pixelInsetAuxW;
 		}
 		if (numBoton == 5)
 		{
 			Rect pixelInsetAuxH = guiTexture.pixelInset;
-			pixelInsetAuxH.height = guiTexture.pixelInset.height + 20;
+			pixelInsetAuxH.height += 20;
 			guiTexture.pixelInset = pixelInsetAuxH;
 			Rect pixelInsetAuxW = guiTexture.pixelInset;
-			pixelInsetAuxW.width = guiTexture.pixelInset.width + 10;
+			pixelInsetAuxW.width += 10;
 			guiTexture.pixelInset = pixelInsetAuxW;
 		}
 		if (numBoton == 6)
 		{
 			Rect pixelInsetAuxH = guiTexture.pixelInset;
-			pixelInsetAuxH.height = guiTexture.pixelInset.height + 10;
+			pixelInsetAuxH.height += 10;
 			guiTexture.pixelInset = pixelInsetAuxH;
 			Rect pixelInsetAuxW = guiTexture.pixelInset;
-			pixelInsetAuxW.width = guiTexture.pixelInset.width + 10;
+			pixelInsetAuxW.width += 10;
 			guiTexture.pixelInset = pixelInsetAuxW;
 		}
 	}
