@@ -49,10 +49,15 @@ public static partial class Escenas {
 		GameObject logo = Imagen("Logo", "logoChilli", 0, 0, new Rect(0, 0, 512, 512));
 		PosicionDinamica centrado = logo.AddComponent<PosicionDinamica>();
 		centrado.tipoCentrado = 4;
+		centrado.desplazamientoY = 256;
 		EsperaInicialLogo espera = logo.AddComponent<EsperaInicialLogo>();
 		espera.logoTextoPresentsGO = Imagen("Presents", "logoPresents", 0, 0, new Rect(0, 0, 256, 64));
 		espera.logoChilliMordidoGO = Imagen("LogoMordido", "logoChilli", 0, 0, new Rect(0, 0, 512, 512));
-		foreach (GameObject g in new[] { espera.logoTextoPresentsGO, espera.logoChilliMordidoGO }) g.AddComponent<PosicionDinamica>().tipoCentrado = 4;
+		foreach (GameObject g in new[] { espera.logoTextoPresentsGO, espera.logoChilliMordidoGO }) {
+			PosicionDinamica posicion = g.AddComponent<PosicionDinamica>();
+			posicion.tipoCentrado = 4;
+			posicion.desplazamientoY = (int)g.guiTexture.pixelInset.height / 2;
+		}
 		espera.logoChilliMordido = Textura("logoChilliMordido");
 		espera.logoZaltaNix = Textura("logoZaltaNix");
 		espera.dornerexAudio = new AudioClip("dornerex", 1.5f);

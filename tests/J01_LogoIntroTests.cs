@@ -21,7 +21,7 @@ public class J01_LogoIntroTests : Prueba {
 		Assert.Null(GameObject.Find("Presents"));
 		Assert.Null(GameObject.Find("LogoMordido"));
 		Assert.Equal("logoZaltaNix", Textura("Logo").name);
-		Assert.Equal(960, GameObject.Find("Logo").guiTexture.pixelInset.width);
+		Assert.Equal(new Rect(0, 0, 960, 640), GameObject.Find("Logo").guiTexture.pixelInset);
 		Escenas.Esperar(2.6f);
 		Assert.Equal("musicaIntro", musica.ultimoOneShot.name);
 		Assert.False(GameObject.Find("Logo").guiTexture.enabled);

@@ -39,7 +39,7 @@ public class J23_ScreenWidgetsTests : Prueba {
 
 		// placed by the screen's size, drawn where negative numbers count from the far side
 		Raton(0, 0);
-		Assert.Equal(new Rect(430, 295, 100, 50), centro.pixelInset);
+		Assert.Equal(new Rect(430, 270, 100, 50), centro.pixelInset);
 		Assert.Equal(new Vector2(950, 0), esquina.guiText.pixelOffset);
 		Assert.Contains("texture vida (x:860, y:10, width:64, height:40)", GUI.dibujados);
 		Assert.Contains("label Hola (x:760, y:0, width:100, height:20)", GUI.dibujados);

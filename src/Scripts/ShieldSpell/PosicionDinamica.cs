@@ -49,7 +49,7 @@ public class PosicionDinamica : MonoBehaviour {
 			#region Modificador Texto
 			//Modificador derivado de si es un guiText o un guiTexture
 			if(tipoTexto == false) // Si no es texto..
-				posicionY = (int)(posicionY-guiTexture.pixelInset.height/2);
+				posicionY = (int)(posicionY-guiTexture.pixelInset.height);
 			break;
 			#endregion
 		case 4: //MID-MID
@@ -59,7 +59,7 @@ public class PosicionDinamica : MonoBehaviour {
 			//Modificador derivado de si es un guiText o un guiTexture
 			if(tipoTexto == false){ // Si no es texto..
 				posicionX = (int)(posicionX-guiTexture.pixelInset.width/2);
-				posicionY = (int)(posicionY-guiTexture.pixelInset.height/2);
+				posicionY = (int)(posicionY-guiTexture.pixelInset.height);
 			}
 			break;
 			#endregion
@@ -70,7 +70,7 @@ public class PosicionDinamica : MonoBehaviour {
 			//Modificador derivado de si es un guiText o un guiTexture
 			if(tipoTexto == false){ // Si no es texto..
 				posicionX = (int)(posicionX-guiTexture.pixelInset.width);
-				posicionY = (int)(posicionY-guiTexture.pixelInset.height/2);
+				posicionY = (int)(posicionY-guiTexture.pixelInset.height);
 			}
 			break;
 			#endregion
