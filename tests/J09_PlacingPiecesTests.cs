@@ -41,4 +41,16 @@ public class J09_PlacingPiecesTests : PruebaNivel {
 		Assert.False(otra.collider.isTrigger);
 		Assert.Empty(Host.errores);
 	}
+
+	[Fact]
+	public void J9_TappedPieceOfTwoMoves() {
+		Empezar();
+		GameObject vertical = Poner("BotonVigaVertical", 0, 0);
+		GameObject horizontal = Poner("BotonVigaHorizontal", -5, 3);
+		Tocar(0, 0); // the wheel opens on the tapped piece, not the last one laid
+		Assert.Same(vertical, crear.menuPosicionarScript.objetoModificar);
+		Arrastrar(Pixel(0, 0), Pixel(2, -1));
+		Assert.Equal(new Vector3(2, -1, 0), vertical.transform.position);
+		Assert.Equal(new Vector3(-5, 3, 0), horizontal.transform.position);
+	}
 }

@@ -274,11 +274,10 @@ public class CrearPiezas_Iphone : MonoBehaviour {
 				}
 				
 				foreach (GameObject elem in objetosCreados) {
-					auxBorrarArrastre = elem;
-					if (auxBorrarArrastre != null && auxBorrarArrastre.rigidbody != null){
-						auxBorrarArrastre.rigidbody.isKinematic = true;
+					if (elem != null && elem.rigidbody != null){
+						elem.rigidbody.isKinematic = true;
 						
-						foreach (Transform child in auxBorrarArrastre.transform) {
+						foreach (Transform child in elem.transform) {
 							if (child.gameObject.rigidbody != null){
 								child.gameObject.rigidbody.isKinematic = true;
 							}
