@@ -47,13 +47,10 @@ public static partial class Escenas {
 		fondo.SetActive(false);
 		camara.AddComponent<ScreenSizeiPhone>().objetosActivar = new[] { fondo };
 		GameObject logo = Imagen("Logo", "logoChilli", 0, 0, new Rect(0, 0, 512, 512));
-		PosicionDinamica centrado = logo.AddComponent<PosicionDinamica>();
-		centrado.tipoCentrado = 4;
-		centrado.desplazamientoY = 256;
 		EsperaInicialLogo espera = logo.AddComponent<EsperaInicialLogo>();
 		espera.logoTextoPresentsGO = Imagen("Presents", "logoPresents", 0, 0, new Rect(0, 0, 256, 64));
 		espera.logoChilliMordidoGO = Imagen("LogoMordido", "logoChilli", 0, 0, new Rect(0, 0, 512, 512));
-		foreach (GameObject g in new[] { espera.logoTextoPresentsGO, espera.logoChilliMordidoGO }) {
+		foreach (GameObject g in new[] { logo, espera.logoTextoPresentsGO, espera.logoChilliMordidoGO }) {
 			PosicionDinamica posicion = g.AddComponent<PosicionDinamica>();
 			posicion.tipoCentrado = 4;
 			posicion.desplazamientoY = (int)g.guiTexture.pixelInset.height / 2;
